@@ -1,0 +1,6 @@
+namespace requisicao
+{
+    partial class Re_02_00
+    {
+    }
+}
