@@ -21,28 +21,6 @@ namespace requisicao
 {
     public partial class Re_02_00 : Form_pai2
     {
-        public static Re_02_00 re_02_00;
-
-        #region Ligações de componentes
-        public DateTimePicker dtEmissao;
-        public CheckBox ckSituacao;
-        public Grid3 gridItens;
-        private DataGridViewTextBoxColumn item;
-        private DataGridViewTextBoxColumn codigo;
-        private DataGridViewTextBoxColumn produto;
-        private DataGridViewTextBoxColumn quantidade;
-        private DataGridViewComboBoxColumn unidade;
-        private DataGridViewTextBoxColumn unitario;
-        private DataGridViewTextBoxColumn pis;
-        private DataGridViewTextBoxColumn imp_vii;
-        private DataGridViewTextBoxColumn total;
-        private DataGridViewImageColumn colDespesa;
-        private DataGridViewTextBoxColumn conta_despesa;
-        private DataGridViewTextBoxColumn centro_custo;
-        private DataGridViewTextBoxColumn record_id;
-        private DataGridViewTextBoxColumn nome;
-        private Label lblCustoTotal;
-        #endregion
         #region Variáveis globais públicas
         public DataTable dtContasCredito = new DataTable();
         public DataTable dtRequisicaoItens = new DataTable();
@@ -50,20 +28,7 @@ namespace requisicao
         public DataTable dtContasDespesas = new DataTable();
         public DataTable dtCentroCusto = new DataTable();
         public DataTable dtProdutosLote = new DataTable();
-        public int Empresa;
-        public int casas_unitario;
         #endregion
-        #region Variáveis globais privadas
-        comandos_sql Consulta_SQL = new comandos_sql();
-        Mestre.classes.sql_padrao1 sql_padrao_ = new Mestre.classes.sql_padrao1();
-        public DataTable dtParametros = new DataTable();
-        public DataTable dtEmpresaGradeItens = new DataTable();
-        public DataTable dtCentroCustoFinal = new DataTable();
-        public DataTable dtDespesas = new DataTable();
-        public List<string> strInsert = new List<string>();
-        private bool apagar_linha = false;
-        #endregion
-
 
         public void InsereLoteProdutoComEstrutura(string codigo_componente, string produto, int numero_item_produto_inserido, decimal quantidade_produto)
         {

@@ -376,7 +376,7 @@ namespace requisicao {
                                 for (int i = 0; i < dt1.Rows.Count; i++) {
                                     // Each production order row is expanded into requisition items
                                     // by VerificaFilho.
-                                    VerificaFilho(dt1.Rows[i]);
+                                    VerificaFilho(dt1.Rows[i], 0);
                                 }
                                 for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++) {
                                     // Recomputes totals for all items. For example, 4 × 2,50 gives

@@ -15,57 +15,6 @@ namespace requisicao
 {
     public partial class Re_02_00 : Form_pai2
     {
-        public static Re_02_00 re_02_00;
-        Re_05_00 re_05_00;
-        public TextBox txtRodapePedido;
-        private DataGridViewTextBoxColumn item;
-        private DataGridViewTextBoxColumn codigo;
-        private DataGridViewTextBoxColumn produto;
-        private DataGridViewTextBoxColumn marca;
-        private DataGridViewTextBoxColumn quantidade;
-        private DataGridViewComboBoxColumn unidade;
-        private DataGridViewTextBoxColumn unitario;
-        private DataGridViewTextBoxColumn imp_vii;
-        private DataGridViewTextBoxColumn total;
-        private DataGridViewImageColumn colDespesa;
-        private DataGridViewTextBoxColumn conta_despesa;
-        private DataGridViewTextBoxColumn centro_custo;
-        private DataGridViewTextBoxColumn observacao;
-        private DataGridViewTextBoxColumn colEstoque;
-        private DataGridViewTextBoxColumn cofins;
-        private DataGridViewTextBoxColumn record_id;
-        private DataGridViewTextBoxColumn nome;
-        public TextBox_global txtNumero;
-        public TextBox_global txtRequisitante;
-        public TextBox_global txtCgcCic;
-        public DateTimePicker dtEmissao;
-        public DateTimePicker dtEntrega;
-        public TextBox_global txtEmail;
-        public TextBox_global txtEmailDestinatario;
-        public Grid3 gridItens;
-        private Label lblCustoTotal;
-        public BindingSource bsItens;
-        public DataTable dtEstrutura;
-        public DataTable dtRequisicao, dtRequisicaoItens, dtUnidade;
-        private Panel pnPesqCod;
-        private CheckBox ckTexto;
-        public int Empresa, casas_quantidade, casas_unitario;
-        public BotaoGrad2 btnEstornar, btnFechar, btnPDF, btnEnviarEmail, btnImprimir, btnSalvarRequisicao;
-        public CheckBox ckHierarquiaCentro;
-        comandos_sql Consulta_SQL;
-        log_empresa log_;
-        sql_padrao1 sql_padrao_;
-
-        private bool fechar;
-        string str_sql;
-        public bool importando_op = false;
-        public List<string> strInsert;
-        bool gera_log;
-        DataTable dtTodosCentros;
-        private bool controla_lote;
-        public DataTable dtProdutosLote;
-        private int tipo_pesquisa;
-
         public void btnbuscaOk_Click(object sender, EventArgs e)
         {
             tipo_pesquisa = 0;

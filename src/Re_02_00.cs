@@ -37,7 +37,6 @@ namespace requisicao
         string str_sql = "";
 
         public DataTable dtEstrutura;
-        public DataTable dtContasCredito;
         public DataTable dtItensSecundarios = new DataTable();
         public DataTable dtParametros = new DataTable();
         public DataTable dtEmpresaGradeItens = new DataTable();
@@ -48,11 +47,7 @@ namespace requisicao
         public DataTable dtBkRequisicaoItens = new DataTable();
 
         public DataTable dtRequisicao;
-        public DataTable dtRequisicaoItens;
 
-        public DataTable dtUnidade;
-        public DataTable dtContasDespesas;
-        public DataTable dtCentroCusto;
         int record_id_ped_anterior = 0;
 
         public DataTable dtItensOpSelecionados = new DataTable();
@@ -77,8 +72,8 @@ namespace requisicao
         {
             InitializeComponent();
 
-            // Novo runs before the column setup below and must create dtRequisicaoItens, because
-            // the columns are added to it straight away.
+            // Novo runs before the column setup below; dtRequisicaoItens is created by its field
+            // initializer, so the columns can be added to it straight away.
             Novo();
 
             // Stores this instance in the static field so other forms can reach it. The most
@@ -662,7 +657,6 @@ namespace requisicao
         private TabPage tabItens;
         private TabPage tabLotes;
         private Grid3 gridLotes;
-        public DataTable dtProdutosLote;
         private DataColumn dataColumn6;
         private DataColumn dataColumn7;
         private DataColumn dataColumn8;

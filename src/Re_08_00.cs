@@ -6,6 +6,19 @@ namespace requisicao
 {
     public partial class Re_08_00 : Form_pai2
     {
+        public DataTable dtRequisicao = new DataTable();
+        public int Empresa = Mestre.Properties.Settings.Default.SettingEmpresa;
+        Mestre.classes.comandos_sql Consulta_SQL = new Mestre.classes.comandos_sql();
+
+        /// <summary>Histórico da requisição dada (uma linha de pedido com a coluna pedido).</summary>
+        public Re_08_00(DataTable requisicao)
+        {
+            InitializeComponent();
+            dtRequisicao.Merge(requisicao, true, MissingSchemaAction.Add);
+            CarregaHistorico();
+            label_Controles.Text = "HISTÓRICO DA REQUISIÇÃO " + (dtRequisicao.Rows.Count > 0 ? dtRequisicao.Rows[0]["pedido"].ToString() : "");
+        }
+
         public void CarregaHistorico()
         {
             // Clearing first keeps repeated calls from appending the same history twice.
