@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Meus_Controles
@@ -127,6 +128,30 @@ namespace Meus_Controles
             RowHeadersWidth = 24;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             BackgroundColor = Color.White;
+        }
+
+        CurrencyManager gerente;
+
+        /// <summary>Depois que a grade se liga à lista, passa a acompanhar as mudanças dela.</summary>
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            base.OnDataBindingComplete(e);
+            if (gerente != null)
+                gerente.ListChanged -= Lista_ListChanged;
+            gerente = DataSource != null && BindingContext != null ? BindingContext[DataSource, DataMember] as CurrencyManager : null;
+            if (gerente != null)
+                gerente.ListChanged += Lista_ListChanged;
+        }
+
+        /// <summary>
+        /// Uma grade que recebe linhas sem ter célula atual passa a ter a primeira célula visível
+        /// da primeira linha como atual, como faz o Windows (o Mono deixa sem).
+        /// </summary>
+        void Lista_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            DataGridViewColumn coluna = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault();
+            if (CurrentCell == null && coluna != null && RowCount > 0)
+                CurrentCell = Rows[0].Cells[coluna.Index];
         }
 
         public void Tamanho()
