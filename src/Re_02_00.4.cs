@@ -46,7 +46,7 @@ namespace requisicao {
                                 // the menu first.
                                 if (pode.Count() > 0) {
                                     if (DialogResult.Yes == MessageBox.Show("Requisição de materiais em uso! Primeiro verifique se ela está aberta em outro computador, gostaria de liberá-la?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) {
-                                        ColocaRetiraUsoOS(Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]), false);
+                                        ColocaRetiraUsoOS(Convert.ToInt32(dtRequisicao.Rows[0]["record_id"]), false);
                                         dtRequisicao.Rows[0]["em_uso"] = false;
                                         record_id_ped_anterior = Convert.ToInt32(dtRequisicao.Rows[0]["record_id"]);
                                         podeliberar = true;

@@ -270,6 +270,9 @@ namespace requisicao
                             decimal qtd_novo = 0;
                             decimal qtd_atualizada = 0;
                             decimal qtd_lote_flag = 0;
+                            codigo_produto = drprod[0]["codigo"].ToString();
+                            produto = drprod[0]["produto"].ToString();
+                            item_produto = Convert.ToInt16(drprod[0]["item"]);
 
                             // When grouping, the increment is parent qty × component qty. It
                             // leaves out the unit conversion used for new rows.
@@ -281,8 +284,8 @@ namespace requisicao
                             drprod[0]["imp_vii"] = Convert.ToDecimal(drprod[0]["imp_vii"]) + qtd_novo;
                             VerificaFilho(drprod[0], qtd_mandada);
 
-                            // codigo_produto only holds a value after a new row was built earlier
-                            // in this same loop. On the first component it is still empty.
+                            // codigo_produto, produto and item_produto are taken from the grouped
+                            // row above, so its lots are looked up and grown under its own code.
                             for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                             {
                                 // Sums the quantity already allocated to this code across its

@@ -417,7 +417,7 @@ namespace requisicao
                 }
 
 
-                if (txtCgcCic.Tag == null)
+                if (string.IsNullOrEmpty(txtCgcCic.Tag?.ToString()))
                     throw new Exception("Escolha um requisitante!");
 
                 // Empty values in these numeric columns become "0" so the later conversions and
