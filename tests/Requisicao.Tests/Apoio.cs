@@ -114,8 +114,12 @@ namespace Requisicao.Tests
             }
         }
 
+        /// <summary>Fecha a janela principal como o usuário (as telas liberam o que usam) e descarta o resto.</summary>
         public static void Fecha()
         {
+            if (Principal != null && !Principal.IsDisposed)
+                Principal.Close();
+            Processa(2);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (!f.IsDisposed)
                     f.Dispose();
