@@ -140,7 +140,7 @@ namespace Requisicao.Tests
         /// <summary>Dispara o evento do controle como o usuário faria (clique, tecla).</summary>
         public static void Evento(Control controle, string metodo, EventArgs args)
         {
-            typeof(Control).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
+            controle.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
                 .Invoke(controle, new object[] { args });
             Processa(2);
         }
