@@ -470,16 +470,16 @@ namespace requisicao {
             strArq.Add(txtSmtp.Text.Trim());
             strArq.Add(txtPorta.Text.Trim());
             strArq.Add(txtEmail.Text.Trim());
-            strArq.Add(txtEmail.Text.Trim());
+            strArq.Add(txtEmailDestinatario.Text.Trim());
             strArq.Add(txtUsuario.Text.Trim());
             strArq.Add(txtSenha.Text.Trim());
             strArq.Add(ckSSL.Checked.ToString());
             strArq.Add(ckAgruparItens.Checked.ToString());
             strArq.Add(ckHierarquiaCentro.Checked.ToString());
             strArq.Add(ckTexto.Checked.ToString());
-            // Stored as "footer|smtp;port;email;email;user;password;ssl;group;hierarchy;text". The
-            // order and the repeated e-mail must match whatever reads item 57. Values must not
-            // contain '|' or ';', which separate the fields.
+            // Stored as "footer|smtp;port;sender;recipient;user;password;ssl;group;hierarchy;text",
+            // the order in which Re_02_00_Shown reads item 57. Values must not contain '|' or ';',
+            // which separate the fields.
             param = txtRodapePedido.Text.Trim() + "|" + string.Join(";", strArq.ToArray());
             // Single quotes are doubled so the text stays inside the SQL string literal.
             com.RetornaUpdate("Update empresa_parametro set campo_string = '" + param.Replace("'", "''") + "' WHERE item = 57 AND empresa_id = " + Empresa);

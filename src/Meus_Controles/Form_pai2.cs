@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -24,6 +25,27 @@ namespace Meus_Controles
             Controls.Add(label_Controles);
             StartPosition = FormStartPosition.CenterScreen;
             KeyPreview = true;
+        }
+
+        bool redimensionando;
+
+        /// <summary>
+        /// Um Resize das telas que muda o próprio tamanho (Re_02_00_Resize) não dispara outro
+        /// dentro dele: o Mono, com a janela maximizada, o repetiria sem fim.
+        /// </summary>
+        protected override void OnResize(EventArgs e)
+        {
+            if (redimensionando)
+                return;
+            redimensionando = true;
+            try
+            {
+                base.OnResize(e);
+            }
+            finally
+            {
+                redimensionando = false;
+            }
         }
     }
 }
