@@ -133,7 +133,7 @@ namespace requisicao
             this.label10 = new System.Windows.Forms.Label();
             this.dtEntrega = new System.Windows.Forms.DateTimePicker();
             this.label6 = new System.Windows.Forms.Label();
-            this.cbContas = new System.Windows.Forms.ComboBox();
+            this.cbContas = new Meus_Controles.ComboBox_global();
             this.groupBoxCustom4 = new Meus_Controles.GroupBoxCustom();
             this.picSituacao = new System.Windows.Forms.PictureBox();
             this.lblSituacao = new System.Windows.Forms.Label();

@@ -34,6 +34,42 @@ namespace Meus_Controles
         }
     }
 
+    /// <summary>
+    /// Caixa de seleção ligada a uma lista: quando a lista ganha linhas e nada fica selecionado,
+    /// seleciona a posição atual da lista, como faz o Windows (o Mono deixa sem seleção).
+    /// </summary>
+    public class ComboBox_global : ComboBox
+    {
+        CurrencyManager gerente;
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            AcompanhaLista();
+        }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            base.OnBindingContextChanged(e);
+            AcompanhaLista();
+        }
+
+        void AcompanhaLista()
+        {
+            if (gerente != null)
+                gerente.ListChanged -= Lista_ListChanged;
+            gerente = DataSource != null && BindingContext != null ? BindingContext[DataSource] as CurrencyManager : null;
+            if (gerente != null)
+                gerente.ListChanged += Lista_ListChanged;
+        }
+
+        void Lista_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (SelectedIndex == -1 && gerente.Position >= 0 && gerente.Position < Items.Count)
+                SelectedIndex = gerente.Position;
+        }
+    }
+
     /// <summary>Botão simples do ERP.</summary>
     public class Button_2 : Button
     {

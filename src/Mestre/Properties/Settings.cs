@@ -13,29 +13,29 @@ namespace Mestre.Properties
 
         public static Settings Default { get { return padrao; } }
 
-        [UserScopedSetting, DefaultSettingValue("1")]
+        [ApplicationScopedSetting, DefaultSettingValue("1")]
         public int SettingEmpresa { get { return (int)this["SettingEmpresa"]; } set { this["SettingEmpresa"] = value; } }
 
-        [UserScopedSetting, DefaultSettingValue("Host=127.0.0.1;Port=55432;Username=postgres;Database=requisicao")]
+        [ApplicationScopedSetting, DefaultSettingValue("Host=127.0.0.1;Port=55432;Username=postgres;Database=requisicao")]
         public string Conexao { get { return (string)this["Conexao"]; } set { this["Conexao"] = value; } }
 
         /// <summary>Tipo do usuário conectado: 1 só solicita materiais (Solicitação de Almoxarifado).</summary>
-        [UserScopedSetting, DefaultSettingValue("0")]
+        [ApplicationScopedSetting, DefaultSettingValue("0")]
         public int Tipo { get { return (int)this["Tipo"]; } set { this["Tipo"] = value; } }
 
         /// <summary>2 é o supervisor, que estorna sem liberação.</summary>
-        [UserScopedSetting, DefaultSettingValue("1")]
+        [ApplicationScopedSetting, DefaultSettingValue("1")]
         public int TipoUsuario { get { return (int)this["TipoUsuario"]; } set { this["TipoUsuario"] = value; } }
 
-        [UserScopedSetting, DefaultSettingValue("EMPRESA")]
+        [ApplicationScopedSetting, DefaultSettingValue("EMPRESA")]
         public string NomeEmpresa { get { return (string)this["NomeEmpresa"]; } set { this["NomeEmpresa"] = value; } }
 
         /// <summary>Programas que o usuário pode usar, separados por vírgula.</summary>
-        [UserScopedSetting, DefaultSettingValue("Re_02_00,Re_08_00")]
+        [ApplicationScopedSetting, DefaultSettingValue("Re_02_00,Re_08_00")]
         public string ProgramasUsuario { get { return (string)this["ProgramasUsuario"]; } set { this["ProgramasUsuario"] = value; } }
 
         /// <summary>Senha de liberação do supervisor (Pa_20_00); vazia, ninguém é liberado.</summary>
-        [UserScopedSetting, DefaultSettingValue("")]
+        [ApplicationScopedSetting, DefaultSettingValue("")]
         public string SenhaSupervisor { get { return (string)this["SenhaSupervisor"]; } set { this["SenhaSupervisor"] = value; } }
     }
 }
