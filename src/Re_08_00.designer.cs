@@ -89,6 +89,7 @@ namespace requisicao
             // 
             this.ClientSize = new System.Drawing.Size(800, 400);
             this.Controls.Add(this.gridHistorico);
+            this.Controls.SetChildIndex(this.gridHistorico, 0);
             this.Name = "Re_08_00";
             this.Text = "Histórico da Requisição";
             ((System.ComponentModel.ISupportInitialize)(this.gridHistorico)).EndInit();

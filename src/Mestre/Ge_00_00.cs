@@ -38,5 +38,22 @@ namespace Mestre
             tela.MdiParent = this;
             tela.Show();
         }
+
+        /// <summary>
+        /// Abre o histórico (cotações, pedidos de compra e notas) da requisição carregada na
+        /// Requisição de Materiais aberta.
+        /// </summary>
+        private void mnHistoricoRequisicao_Click(object sender, EventArgs e)
+        {
+            Re_02_00 requisicao = Re_02_00.re_02_00;
+            if (requisicao == null || requisicao.IsDisposed || requisicao.dtRequisicao.Rows.Count == 0)
+            {
+                MessageBox.Show("Carregue uma requisição na tela de Requisição de Materiais para ver o seu histórico!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Re_08_00 tela = new Re_08_00(requisicao.dtRequisicao);
+            tela.MdiParent = this;
+            tela.Show();
+        }
     }
 }

@@ -6,6 +6,7 @@ namespace Mestre
         private System.Windows.Forms.MenuStrip menuPrincipal;
         private System.Windows.Forms.ToolStripMenuItem mnMovimento;
         public System.Windows.Forms.ToolStripMenuItem mnRequisicao;
+        public System.Windows.Forms.ToolStripMenuItem mnHistoricoRequisicao;
 
         protected override void Dispose(bool disposing)
         {
@@ -19,6 +20,7 @@ namespace Mestre
             this.menuPrincipal = new System.Windows.Forms.MenuStrip();
             this.mnMovimento = new System.Windows.Forms.ToolStripMenuItem();
             this.mnRequisicao = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnHistoricoRequisicao = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPrincipal.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -29,7 +31,7 @@ namespace Mestre
             // 
             // mnMovimento
             // 
-            this.mnMovimento.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnRequisicao });
+            this.mnMovimento.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnRequisicao, this.mnHistoricoRequisicao });
             this.mnMovimento.Name = "mnMovimento";
             this.mnMovimento.Text = "&Estoque";
             // 
@@ -38,6 +40,12 @@ namespace Mestre
             this.mnRequisicao.Name = "mnRequisicao";
             this.mnRequisicao.Text = "&Requisição de Materiais";
             this.mnRequisicao.Click += new System.EventHandler(this.mnRequisicao_Click);
+            // 
+            // mnHistoricoRequisicao
+            // 
+            this.mnHistoricoRequisicao.Name = "mnHistoricoRequisicao";
+            this.mnHistoricoRequisicao.Text = "&Histórico da Requisição";
+            this.mnHistoricoRequisicao.Click += new System.EventHandler(this.mnHistoricoRequisicao_Click);
             // 
             // Ge_00_00
             // 
