@@ -244,13 +244,16 @@ namespace Requisicao.Tests
                 if (!f.Modal || !f.Visible || vistos.Contains(f))
                     continue;
                 vistos.Add(f);
-                if (fila.Count > 0 && fila.Peek()(f))
+                // A resposta roda fora do Tick (que não se repete enquanto roda), pois pode abrir a
+                // janela seguinte, que o próximo Tick responde.
+                Func<Form, bool> resposta = fila.Count > 0 ? fila.Dequeue() : (janela => false);
+                f.BeginInvoke((Action)(() =>
                 {
-                    fila.Dequeue();
-                    continue;
-                }
-                Erros.Add("janela inesperada: " + Texto(f));
-                f.DialogResult = DialogResult.Cancel;
+                    if (resposta(f))
+                        return;
+                    Erros.Add("janela inesperada: " + Texto(f));
+                    f.DialogResult = DialogResult.Cancel;
+                }));
             }
         }
 
