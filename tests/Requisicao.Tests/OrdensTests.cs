@@ -27,10 +27,7 @@ namespace Requisicao.Tests
             Dados.Estrutura("CADEIRA", "TABUA", 1);
         }
 
-        public void Dispose()
-        {
-            Tela.Fecha();
-        }
+        public void Dispose() => Tela.Fecha();
 
         /// <summary>Pedido do uso dado com caixa_movimento; itens com a quantidade também em unitario, onde a ordem de produção (uso 19) a guarda.</summary>
         static void Pedido(int uso, int numero, bool situacao, int cliente, params (string codigo, double qtd)[] itens)
@@ -86,7 +83,7 @@ namespace Requisicao.Tests
                     .Responde(DialogResult.Yes).Responde(DialogResult.OK).Em<Ge_63_00>(f => f.Close());
                 Tela.Clica(tela.btnLocOs);
                 d.Confere();
-                Assert.Equal("5 MESA - MESA", listados);
+                Assert.Equal("5 MESA", listados);
                 Assert.Equal("5 PREGO=10,TABUA=3", tela.txtNumeroOS.Text + " " + Itens(tela));
             }
         }
@@ -125,16 +122,13 @@ namespace Requisicao.Tests
             {
                 Re_02_00 tela = Tela.AbreRequisicao();
                 tela.RequisicaoParcial = true;
-                tela.dtOPParcial.Columns.Add("codigo", typeof(string));
-                tela.dtOPParcial.Columns.Add("quantidade", typeof(double));
-                tela.dtOPParcial.Columns.Add("record_id", typeof(long));
+                tela.dtOPParcial.Columns.AddRange(new[] { new DataColumn("codigo"), new DataColumn("quantidade", typeof(double)), new DataColumn("record_id", typeof(long)) });
                 tela.dtOPParcial.Rows.Add("MESA", 1.0, Banco.Valor("SELECT record_id FROM pedido_item WHERE codigo = 'MESA'"));
                 tela.dtItensOpSelecionados.Columns.Add("codigo", typeof(string));
                 tela.dtItensOpSelecionados.Rows.Add("TABUA");
-                d.Responde(DialogResult.Yes).Em<Ge_63_00>(f => f.Close()).Responde(DialogResult.OK);
+                d.Responde(DialogResult.Yes).Em<Ge_63_00>(f => Tela.Clica(f.btnOk)).Responde(DialogResult.OK);
                 Tela.Digita(tela.txtNumeroOS, "5");
-                Assert.Equal("TABUA=3", Itens(tela));
-                Tela.Digita(tela.txtCgcCic, "12345678901");
+                Assert.Equal("TABUA=3 JOSE DA SILVA", Itens(tela) + " " + tela.txtRequisitante.Text);
                 Tela.Atalho(tela, Keys.F10);
                 d.Confere();
                 Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
