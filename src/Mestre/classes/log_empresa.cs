@@ -10,7 +10,7 @@ namespace Mestre.classes
     /// </summary>
     public class log_empresa
     {
-        readonly List<string[]> lote = new List<string[]>();
+        readonly List<System.Func<string, string>> lote = new List<System.Func<string, string>>();
 
         static string Texto(object valor)
         {
@@ -32,14 +32,14 @@ namespace Mestre.classes
         /// <summary>operacao: 0 inclusão, 1 alteração. O comando executado vai como valor da linha de log.</summary>
         public void CriaLinhaLotesLog(string sql, DataTable tabela_dados, int linha, int operacao, int id_registro, string documento, string tabela)
         {
-            lote.Add(new string[] { operacao == 0 ? "INSERT" : "UPDATE", tabela, id_registro.ToString(), sql, documento });
+            lote.Add(programa => InserirGetSQL(operacao == 0 ? "INSERT" : "UPDATE", tabela, id_registro, sql, programa, documento, ""));
         }
 
         public List<string> ExecutaLoteDadosGetSQL(string programa)
         {
             List<string> comandos = new List<string>();
-            foreach (string[] l in lote)
-                comandos.Add(InserirGetSQL(l[0], l[1], int.Parse(l[2]), l[3], programa, l[4], ""));
+            foreach (System.Func<string, string> linha in lote)
+                comandos.Add(linha(programa));
             lote.Clear();
             return comandos;
         }
