@@ -52,7 +52,11 @@ namespace requisicao
                                     // The added quantity is taken as given, with no qtd_conv
                                     // conversion, unlike a new row whose quantity is scaled.
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
+                                    {
                                         dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
+                                    }
                                 }
                             }
                         }
@@ -217,7 +221,11 @@ namespace requisicao
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
+                                    {
                                         dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
+                                    }
                                 }
                             }
                         }
@@ -353,7 +361,11 @@ namespace requisicao
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
+                                    {
                                         dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
+                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
+                                    }
                                 }
                             }
                         }

@@ -126,17 +126,16 @@ namespace requisicao
                     if (f["tipo_produto"].ToString() == "1" && (f["abc"].ToString() == "1" || f["abc"].ToString() == "2" || f["abc"].ToString() == "4"))
                     {
                         DataRow[] drprod = dtRequisicaoItens.Select("codigo = '" + f["componente"].ToString() + "'");
+                        // A positive qtd_mandada overwrites the parent row's quantity before
+                        // the child quantity is worked out. With zero, the parent's own
+                        // quantity is used.
+                        if (qtd_mandada > 0)
+                            drMain["quantidade"] = qtd_mandada;
                         // A new row is created when the code is not yet in the list, or when
                         // grouping is off. In the second case the same code can appear on several
                         // rows.
                         if ((drprod.Length == 0) || (!ckAgruparItens.Checked))
                         {
-                            // A positive qtd_mandada overwrites the parent row's quantity before
-                            // the child quantity is worked out. With zero, the parent's own
-                            // quantity is used.
-                            if (qtd_mandada > 0)
-                                drMain["quantidade"] = qtd_mandada;
-
                             decimal qtd_sai = 0;
                             DataRow[] drUni = dtUnidade.Select("record_id = " + f["medida_saida"].ToString());
                             DataRow[] drUniEntrada = dtUnidade.Select("record_id = " + f["medida_entrada"].ToString());
@@ -199,7 +198,7 @@ namespace requisicao
                             linha["unitario"] = Convert.ToDecimal(f["custo_medio"]) / fatorUndEstrutura * fatorUndEntrada;
                             linha["estoque"] = f["estoque_atual"];
                             linha["minimo"] = f["minimo"];
-                            linha["total"] = qtd_sai * (Convert.ToDecimal(f["custo_medio"]));
+                            linha["total"] = qtd_sai * Convert.ToDecimal(linha["unitario"]);
                             linha["item"] = dtRequisicaoItens.Rows.Count + 1;
                             linha["desconto"] = 0;
                             linha["teto"] = 0;
@@ -259,7 +258,7 @@ namespace requisicao
                                 dtRequisicaoItens.Rows.Add(linha);
                             // The recursion runs even when the row was not added, so
                             // sub-components of hidden items still appear.
-                            VerificaFilho(linha, qtd_mandada);
+                            VerificaFilho(linha, 0);
                             // Lots are allocated for the quantity in stock units worked out above.
                             InsereLoteProdutoComEstrutura(codigo_produto, produto, item_produto, Convert.ToDecimal(qtd_sai));
                         }
@@ -282,6 +281,7 @@ namespace requisicao
                             // increment.
                             drprod[0]["quantidade"] = Convert.ToDecimal(drprod[0]["quantidade"]) + qtd_novo;
                             drprod[0]["imp_vii"] = Convert.ToDecimal(drprod[0]["imp_vii"]) + qtd_novo;
+                            drprod[0]["total"] = Convert.ToDouble(drprod[0]["quantidade"]) * Convert.ToDouble(drprod[0]["unitario"]);
                             VerificaFilho(drprod[0], qtd_mandada);
 
                             // codigo_produto, produto and item_produto are taken from the grouped

@@ -51,16 +51,22 @@ namespace Requisicao.Tests
             Dados.Estrutura("KIT", "C2", 1);
             Dados.Estrutura("KIT", "C3", 1);
             Dados.Estrutura("KIT", "C5", 1);
-            Dados.Estrutura("KIT", "SUB", 1);
+            Dados.Estrutura("KIT", "SUB", 2);
             Dados.Estrutura("SUB", "C4", 3);
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = ComEstrutura(d, "KIT", "2");
-                d.Confere();
                 Assert.StartsWith("Este produto possui uma estrutura", d.Mensagens.Single());
-                Assert.Equal("C1=4 C5=2 SUB=2 C4=6", Itens(tela));
+                Assert.Equal("C1=4 C5=2 SUB=4 C4=12", Itens(tela));
                 Assert.Equal("C1=UN C5=CX SUB=UN C4=UN", Itens(tela, "unidade"));
+                Assert.Equal("C1=10 C5=60 SUB=10 C4=30", Itens(tela, "total"));
+                Assert.Equal("110,00", Tela.Campo<Label>(tela, "lblCustoTotal").Text);
                 Assert.Equal(24.0, tela.dtRequisicaoItens.Rows[1]["imp_vii"]);
+                d.Responde(DialogResult.OK);
+                Tela.Clica(tela.btnSalvarRequisicao);
+                d.Confere();
+                Assert.Equal(110.0, Banco.Valor("SELECT total_pedido FROM pedido"));
+                Assert.Equal("C1=4 C5=2 SUB=4 C4=12", Banco.Valor("SELECT string_agg(codigo || '=' || quantidade, ' ' ORDER BY item) FROM pedido_item"));
             }
         }
 
@@ -91,13 +97,18 @@ namespace Requisicao.Tests
             Dados.Estrutura("SUB", "C1", 3);
             using (var d = new Dialogos())
             {
-                Re_02_00 tela = ComEstrutura(d, "KIT", "1");
-                Assert.Equal("C1=5 SUB=1", Itens(tela));
-                Assert.Equal(5.0, tela.dtProdutosLote.Select("codigo = 'C1'").Sum(r => Convert.ToDouble(r["quantidade"])));
+                // C1 já listado: a estrutura soma a quantidade digitada do kit, não o seu estoque.
+                Re_02_00 tela = ComEstrutura(d, "KIT", "1", t => Fluxo.InsereCodigo(t, "C1", "2"));
+                Assert.Equal("C1=7 SUB=1", Itens(tela));
+                DataRow c1 = tela.dtRequisicaoItens.Rows[0];
+                Assert.Equal(7 * (double)c1["unitario"], c1["total"]);
+                Assert.Equal(7.0, tela.dtProdutosLote.Select("codigo = 'C1'").Sum(r => Convert.ToDouble(r["quantidade"])));
                 d.Responde(DialogResult.OK);
                 Tela.Clica(tela.btnSalvarRequisicao);
                 d.Confere();
                 Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
+                Assert.Equal(20.0, Banco.Valor("SELECT total_pedido FROM pedido"));
+                Assert.Equal(7.0, Banco.Valor("SELECT quantidade FROM pedido_item WHERE codigo = 'C1'"));
             }
         }
 

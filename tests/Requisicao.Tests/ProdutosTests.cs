@@ -158,7 +158,8 @@ namespace Requisicao.Tests
                 Assert.Equal(new[] { "Red", "White" }, tela.gridItens.Rows.Cast<DataGridViewRow>().Select(r => r.DefaultCellStyle.BackColor.Name));
                 Fluxo.InsereCodigo(tela, "P001", "1");
                 d.Confere();
-                Assert.Equal(6.0, item["quantidade"]);
+                Assert.Equal(new object[] { 6.0, 6.0, 6 * custo }, new[] { item["quantidade"], item["imp_vii"], item["total"] });
+                Assert.Equal((6 * custo + (parametro56 ? 2.5 : 3)).ToString("n2"), Tela.Campo<Label>(tela, "lblCustoTotal").Text);
                 Assert.Equal(2, tela.dtRequisicaoItens.Rows.Count);
             }
         }
