@@ -199,11 +199,13 @@ namespace requisicao
                         btnFechar.Enabled = true;
                         btnSalvarRequisicao.Enabled = true;
 
-                        // CurrentRow is assumed not null here; an empty grid selection would
-                        // throw.
-                        gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
+                        // A line refused for want of lots leaves the grid empty, with no CurrentRow.
+                        if (gridItens.Rows.Count > 0)
+                        {
+                            gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
 
-                        gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                            gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                        }
                     }
                 }
                 else
@@ -341,9 +343,12 @@ namespace requisicao
                         btnFechar.Enabled = true;
                         btnSalvarRequisicao.Enabled = true;
 
-                        gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
+                        if (gridItens.Rows.Count > 0)
+                        {
+                            gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
 
-                        gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                            gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                        }
                     }
                 }
             }
@@ -480,9 +485,12 @@ namespace requisicao
                         btnFechar.Enabled = true;
                         btnSalvarRequisicao.Enabled = true;
 
-                        gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
+                        if (gridItens.Rows.Count > 0)
+                        {
+                            gridItens.CurrentRow.Cells["Total"].ReadOnly = true;
 
-                        gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                            gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
+                        }
                     }
             }
         }

@@ -78,26 +78,25 @@ namespace requisicao
                         strInsert.Add(str_sql);
                         log_.CriaLinhaLotesLog(str_sql, dtRequisicao, 0, 1, Convert.ToInt32(dtRequisicao.Rows[0]["record_id"]), numeroMovimento.ToString(), "pedido");
                         int item = 1;
-                        string lote_str = "";
                         for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                         {
                             if (dtRequisicaoItens.Rows[i].RowState == DataRowState.Deleted)
                                 continue;
-
-                            if (Convert.ToInt32(dtRequisicaoItens.Rows[i]["record_id"]) > 0)
+                            string lote_str = "";
+                            if (controla_lote && Convert.ToBoolean(dtRequisicaoItens.Rows[i]["controla_lote"]))
                             {
-                                if (controla_lote && Convert.ToBoolean(dtRequisicaoItens.Rows[i]["controla_lote"]))
+                                lote_str = "";
+                                DataRow[] selecionarLote = dtProdutosLote.Select("codigo = '" + dtRequisicaoItens.Rows[i]["codigo"] + "' AND validade >= '" + DateTime.Now.Date + "' ");
+                                if (selecionarLote.Length > 0)
                                 {
-                                    lote_str = "";
-                                    DataRow[] selecionarLote = dtProdutosLote.Select("codigo = '" + dtRequisicaoItens.Rows[i]["codigo"] + "' AND validade >= '" + DateTime.Now.Date + "' ");
-                                    if (selecionarLote.Length > 0)
+                                    for (int j = 0; j < selecionarLote.Length; j++)
                                     {
-                                        for (int j = 0; j < selecionarLote.Length; j++)
-                                        {
-                                            lote_str += selecionarLote[j]["lote"] + ";" + selecionarLote[j]["quantidade"] + ";" + dtRequisicaoItens.Rows[i]["item"] + ";" + selecionarLote[j]["codigo"] + ";" + selecionarLote[j]["record_id"] + ";" + selecionarLote[j]["tipo"] + "|";
-                                        }
+                                        lote_str += selecionarLote[j]["lote"] + ";" + selecionarLote[j]["quantidade"] + ";" + dtRequisicaoItens.Rows[i]["item"] + ";" + selecionarLote[j]["codigo"] + ";" + selecionarLote[j]["record_id"] + ";" + selecionarLote[j]["tipo"] + "|";
                                     }
                                 }
+                            }
+                            if (Convert.ToInt32(dtRequisicaoItens.Rows[i]["record_id"]) > 0)
+                            {
                                 
                                     str_sql = "UPDATE pedido_item  SET " +
                                     "atualizou_estoque = " + fechar.ToString() + ", " +

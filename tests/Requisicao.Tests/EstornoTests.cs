@@ -39,9 +39,12 @@ namespace Requisicao.Tests
         /// <summary>Requisição 1 fechada pela tela, com os lançamentos de um fechamento com despesas (nrocomum 77).</summary>
         Re_02_00 Fechada(Dialogos d)
         {
-            Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "3"), ("P002", "4"));
-            d.Responde(DialogResult.OK);
-            Tela.Clica(tela.btnFechar);
+            // Salva (o item com lote antes do sem lote), carrega e fecha com F10.
+            Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P002", "4"), ("P001", "3"));
+            d.Responde(DialogResult.OK).Responde(DialogResult.OK);
+            Tela.Clica(tela.btnSalvarRequisicao);
+            Tela.Digita(tela.txtNumero, "1");
+            Tela.Atalho(tela, Keys.F10);
             Banco.Executa("UPDATE pedido SET nrocomum = 77");
             Banco.Insere("centro_custo_m", new { empresa_id = 1, nrocomum = 77L, pedido = 1, uso = 3, tipo = (short)10 });
             Banco.Insere("centro_custo_m", new { empresa_id = 1, nrocomum = 78L, pedido = 2, uso = 3, tipo = (short)10 });
@@ -118,7 +121,7 @@ namespace Requisicao.Tests
                     Tela.Clica(tela.btnEstornar);
                 }
                 d.Confere();
-                Assert.Equal(new[] { "A requisição foi gerada com sucesso!", "Senha inválida!", "Senha inválida!" }, d.Mensagens);
+                Assert.Equal(new[] { "A requisição foi gerada com sucesso!", "A requisição foi gerada com sucesso!", "Senha inválida!", "Senha inválida!" }, d.Mensagens);
                 Assert.True(tela.ckSituacao.Checked);
                 Assert.Equal(true, Banco.Valor("SELECT situacao FROM pedido"));
                 Assert.Equal(7.0, Banco.Valor("SELECT quantidade FROM estoque WHERE codigo = 'P001'"));

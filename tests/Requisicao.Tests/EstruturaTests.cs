@@ -148,9 +148,13 @@ namespace Requisicao.Tests
             Dados.Produto("P002", "PORCA");
             using (var d = new Dialogos())
             {
-                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P002", "1"));
+                // O aviso no primeiro e único item deixa a tela vazia e a próxima entrada funciona.
+                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901");
                 d.Responde(DialogResult.OK);
                 Fluxo.InsereCodigo(tela, "P001", "5");
+                Assert.Equal("", Itens(tela));
+                Assert.Empty(tela.dtProdutosLote.Select());
+                Fluxo.InsereCodigo(tela, "P002", "1");
                 Assert.Equal("P002=1", Itens(tela));
                 Fluxo.InsereCodigo(tela, "P001", "3");
                 d.Responde(DialogResult.OK);
