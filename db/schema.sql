@@ -138,3 +138,6 @@ CREATE TABLE erros_sistema (
 INSERT INTO empresa_parametro (empresa_id, item, campo_valor) VALUES
   (1, 53, 3),  -- casas decimais quantidade
   (1, 29, 2);  -- casas decimais valor
+
+-- Requisition counter (NumeroMaximo(56)); its status prices the items at the average cost.
+INSERT INTO empresa_parametro (empresa_id, item, campo_valor, status) VALUES (1, 56, 0, true);

@@ -49,7 +49,7 @@ namespace requisicao
                     return true;
 
                 case Keys.F10:
-                    if (btnFechar.Enabled)
+                    if (btnFechar.Enabled && btnFechar.Visible)
                     {
                         btnFechar_Click(new object(), new EventArgs());
                     }

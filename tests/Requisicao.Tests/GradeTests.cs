@@ -127,13 +127,23 @@ namespace Requisicao.Tests
         public void SoSolicitacaoEscondeFechamentoEstornoEDespesa()
         {
             Mestre.Properties.Settings.Default.Tipo = 1;
-            Re_02_00 tela = Tela.AbreRequisicao();
-            Assert.Equal("SOLICITAÇÃO DE ALMOXARIFADO", tela.label_Controles.Text);
-            Assert.False(tela.btnFechar.Visible);
-            Assert.False(tela.btnEstornar.Visible);
-            Assert.False(tela.gridItens.Columns["colDespesa"].Visible);
-            Assert.True(tela.btnSalvarRequisicao.Visible);
-            Assert.Equal(tela.btnFechar.Left, tela.btnSalvarRequisicao.Left);
+            Dados.Unidades();
+            Dados.Requisitante("JOSE DA SILVA", "12345678901");
+            Dados.Produto("P001", "PARAFUSO", estoque: 15);
+            using (var d = new Dialogos())
+            {
+                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "2"));
+                Assert.Equal("SOLICITAÇÃO DE ALMOXARIFADO", tela.label_Controles.Text);
+                Assert.False(tela.btnFechar.Visible);
+                Assert.False(tela.btnEstornar.Visible);
+                Assert.False(tela.gridItens.Columns["colDespesa"].Visible);
+                Assert.True(tela.btnSalvarRequisicao.Visible);
+                Assert.Equal(tela.btnFechar.Left, tela.btnSalvarRequisicao.Left);
+                Tela.Atalho(tela, Keys.F10);
+                d.Confere();
+                Assert.Equal(15.0, Banco.Valor("SELECT quantidade FROM estoque"));
+                Assert.Equal(0L, Banco.Valor("SELECT count(*) FROM pedido"));
+            }
         }
     }
 }

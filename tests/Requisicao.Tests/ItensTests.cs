@@ -58,7 +58,7 @@ namespace Requisicao.Tests
                 Assert.Equal(1L, Banco.Valor("SELECT count(*) FROM log_empresa WHERE operacao = 'DELETE' AND tabela = 'pedido_item'"));
                 DataRow resta = tela.dtRequisicaoItens.Select().Single(r => r.RowState != DataRowState.Deleted);
                 Assert.Equal((short)1, resta["item"]);
-                Assert.Equal("6,00", Tela.Campo<Label>(tela, "lblCustoTotal").Text);
+                Assert.Equal("2,00", Tela.Campo<Label>(tela, "lblCustoTotal").Text);
             }
         }
 

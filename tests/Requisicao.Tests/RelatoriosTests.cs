@@ -129,6 +129,8 @@ namespace Requisicao.Tests
         {
             const string salvo = "Obrigado|smtp.empresa.com.br;587;almox@empresa.com.br;compras@empresa.com.br;almox;segredo;True;False;False;False";
             Func<Re_02_00, TextBox[]> campos = t => new TextBox[] { t.txtRodapePedido, t.txtSmtp, t.txtPorta, t.txtEmail, t.txtEmailDestinatario, t.txtUsuario, t.txtSenha };
+            // O parâmetro 57 lançado como o README diz.
+            Banco.Executa("DELETE FROM empresa_parametro WHERE item = 57;" + string.Join("", File.ReadAllLines(Path.Combine(Banco.Raiz, "README.md")).Where(l => l.StartsWith("    INSERT INTO"))));
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = Tela.AbreRequisicao();

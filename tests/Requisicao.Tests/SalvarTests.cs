@@ -44,12 +44,14 @@ namespace Requisicao.Tests
         {
             using (var d = new Dialogos())
             {
-                Re_02_00 tela = Salva(d, ("P001", "3"), ("P002", "2"));
+                // Banco novo: custo médio desde a primeira sessão; P002 entra duas vezes.
+                Re_02_00 tela = Salva(d, ("P001", "3"), ("P002", "1"), ("P002", "1"));
                 d.Confere();
                 Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Single());
                 Assert.Equal("1", tela.txtNumero.Text);
-                DataTable itens = Banco.Tabela("SELECT codigo, quantidade, item FROM pedido_item WHERE uso = 3 AND pedido = 1 ORDER BY item");
-                Assert.Equal(new object[] { "P001", 3.0, (short)1, "P002", 2.0, (short)2 }, itens.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+                DataTable itens = Banco.Tabela("SELECT codigo, quantidade, unitario, item FROM pedido_item WHERE uso = 3 AND pedido = 1 ORDER BY item");
+                Assert.Equal(new object[] { "P001", 3.0, 2.5, (short)1, "P002", 2.0, 1.0, (short)2 }, itens.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+                Assert.Equal(9.5, Banco.Valor("SELECT total_pedido FROM pedido"));
                 Assert.Equal(false, Banco.Valor("SELECT situacao FROM pedido WHERE uso = 3 AND pedido = 1"));
                 Assert.Equal(3L, Banco.Valor("SELECT count(*) FROM log_empresa WHERE documento = '1'"));
                 Assert.Equal(2, tela.dtRequisicaoItens.Rows.Count);
