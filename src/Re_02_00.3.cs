@@ -52,11 +52,7 @@ namespace requisicao
                                     // The added quantity is taken as given, with no qtd_conv
                                     // conversion, unlike a new row whose quantity is scaled.
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
-                                    {
-                                        dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
-                                    }
+                                        SomaAoItem(dtRequisicaoItens.Rows[i], quantidade);
                                 }
                             }
                         }
@@ -223,11 +219,7 @@ namespace requisicao
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
-                                    {
-                                        dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
-                                    }
+                                        SomaAoItem(dtRequisicaoItens.Rows[i], quantidade);
                                 }
                             }
                         }
@@ -366,11 +358,7 @@ namespace requisicao
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
-                                    {
-                                        dtRequisicaoItens.Rows[i]["quantidade"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["imp_vii"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["imp_vii"]) + quantidade;
-                                        dtRequisicaoItens.Rows[i]["total"] = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]);
-                                    }
+                                        SomaAoItem(dtRequisicaoItens.Rows[i], quantidade);
                                 }
                             }
                         }
@@ -493,6 +481,17 @@ namespace requisicao
                         }
                     }
             }
+        }
+
+        /// <summary>
+        /// Adds the quantity to an item already listed, which ends as if entered once with the sum:
+        /// quantidade, imp_vii and total = quantidade × unitario.
+        /// </summary>
+        private void SomaAoItem(DataRow linha, double quantidade)
+        {
+            linha["quantidade"] = Convert.ToDouble(linha["quantidade"]) + quantidade;
+            linha["imp_vii"] = Convert.ToDouble(linha["imp_vii"]) + quantidade;
+            linha["total"] = Convert.ToDouble(linha["quantidade"]) * Convert.ToDouble(linha["unitario"]);
         }
         /// <summary>
         /// Opens the requisition search form in mode 1 and waits for it to close; its result is not
