@@ -51,19 +51,7 @@ namespace requisicao
                         {
                             if (dtRequisicaoItens.Rows[i].RowState.ToString() != "Deleted")
                             {
-                                string lote_str = "";
-                                if (controla_lote && Convert.ToBoolean(dtRequisicaoItens.Rows[i]["controla_lote"]))
-                                {
-                                    lote_str = "";
-                                    DataRow[] selecionarLote = dtProdutosLote.Select("codigo = '" + dtRequisicaoItens.Rows[i]["codigo"] + "' AND validade >= '" + DateTime.Now.Date + "' ");
-                                    if (selecionarLote.Length > 0)
-                                    {
-                                        for (int j = 0; j < selecionarLote.Length; j++)
-                                        {
-                                            lote_str += selecionarLote[j]["lote"] + ";" + selecionarLote[j]["quantidade"] + ";" + dtRequisicaoItens.Rows[i]["item"] + ";" + selecionarLote[j]["codigo"] + ";" + selecionarLote[j]["record_id"] + ";" + selecionarLote[j]["tipo"] + "|";
-                                        }
-                                    }
-                                }
+                                string lote_str = LotesDoItem(i);
 
                                 str_sql = "INSERT INTO pedido_item(atualizou_estoque, centro_custo, cfo, codigo, cofins, conta_despesa, custo, desconto, despesa, empresa_id, estoque_id, grade, imp_vii, ipi, item, lotes, marca, n_os, observacao, operacao, pedido,  pis, produto, produto_id, quantidade, status, tabela, teto, tipo, tipo_produto, unidade, unidade_nro, unitario, uso) VALUES(" + fechar.ToString() + ", " + (string.IsNullOrEmpty(dtRequisicaoItens.Rows[i]["Centro_custo"].ToString()) ? "0" : dtRequisicaoItens.Rows[i]["Centro_custo"].ToString()) + ", '" + dtRequisicaoItens.Rows[i]["Cfo"] + "', '" + dtRequisicaoItens.Rows[i]["Codigo"] + "', " + dtRequisicaoItens.Rows[i]["Cofins"].ToString().Replace(".", "").Replace(",", ".") + ", " + dtRequisicaoItens.Rows[i]["Conta_despesa"] + ", " + dtRequisicaoItens.Rows[i]["Custo"] + ", " + dtRequisicaoItens.Rows[i]["Desconto"].ToString().Replace(".", "").Replace(",", ".") + ", " + dtRequisicaoItens.Rows[i]["Despesa"].ToString().Replace(".", "").Replace(",", ".") + ", " + Empresa + ", " + dtRequisicaoItens.Rows[i]["Estoque_id"] + ", 0, " + dtRequisicaoItens.Rows[i]["Imp_vii"].ToString().Replace(".", "").Replace(",", ".") + ", " + dtRequisicaoItens.Rows[i]["Ipi"].ToString().Replace(".", "").Replace(",", ".") + ", " + (i + 1).ToString() + ", '" + string.Join("|", new string[] { lote_str }) + "','" + dtRequisicaoItens.Rows[i]["Marca"].ToString().Replace("'", "") + "', " + dtRequisicaoItens.Rows[i]["N_os"] + ", '" + dtRequisicaoItens.Rows[i]["Observacao"].ToString().Replace("'", "''") + "', false, " + numeroMovimento + ", " + dtRequisicaoItens.Rows[i]["Pis"].ToString().Replace(".", "").Replace(",", ".") + ", '" + dtRequisicaoItens.Rows[i]["Produto"] + "', " + dtRequisicaoItens.Rows[i]["Produto_id"] + ", " + Convert.ToDouble(dtRequisicaoItens.Rows[i]["Quantidade"]).ToString().Replace(".", "").Replace(",", ".") + ", " + dtRequisicaoItens.Rows[i]["Status"] + ", " + dtRequisicaoItens.Rows[i]["Tabela"] + ", " + dtRequisicaoItens.Rows[i]["Teto"].ToString().Replace(".", "").Replace(",", ".") + ", " + dtRequisicaoItens.Rows[i]["Tipo"] + ", " + dtRequisicaoItens.Rows[i]["Tipo_produto"] + ", '" + dtRequisicaoItens.Rows[i]["Unidade"] + "', " + dtRequisicaoItens.Rows[i]["Unidade_nro"] + ", " + Convert.ToDouble(dtRequisicaoItens.Rows[i]["Unitario"]).ToString().Replace(".", "").Replace(",", ".") + ", 3)";
                                 strInsert.Add(str_sql);
@@ -82,19 +70,7 @@ namespace requisicao
                         {
                             if (dtRequisicaoItens.Rows[i].RowState == DataRowState.Deleted)
                                 continue;
-                            string lote_str = "";
-                            if (controla_lote && Convert.ToBoolean(dtRequisicaoItens.Rows[i]["controla_lote"]))
-                            {
-                                lote_str = "";
-                                DataRow[] selecionarLote = dtProdutosLote.Select("codigo = '" + dtRequisicaoItens.Rows[i]["codigo"] + "' AND validade >= '" + DateTime.Now.Date + "' ");
-                                if (selecionarLote.Length > 0)
-                                {
-                                    for (int j = 0; j < selecionarLote.Length; j++)
-                                    {
-                                        lote_str += selecionarLote[j]["lote"] + ";" + selecionarLote[j]["quantidade"] + ";" + dtRequisicaoItens.Rows[i]["item"] + ";" + selecionarLote[j]["codigo"] + ";" + selecionarLote[j]["record_id"] + ";" + selecionarLote[j]["tipo"] + "|";
-                                    }
-                                }
-                            }
+                            string lote_str = LotesDoItem(i);
                             if (Convert.ToInt32(dtRequisicaoItens.Rows[i]["record_id"]) > 0)
                             {
                                 
@@ -339,6 +315,21 @@ namespace requisicao
                     txtNumero.Text = numeroMovimento.ToString();
                 }
             }
+        }
+
+        /// <summary>Lotes válidos do item i para pedido_item.lotes, um "lote;quantidade;item;codigo;record_id;tipo|" por lote; vazio sem controle de lote.</summary>
+        private string LotesDoItem(int i)
+        {
+            string lote_str = "";
+            if (controla_lote && Convert.ToBoolean(dtRequisicaoItens.Rows[i]["controla_lote"]))
+            {
+                DataRow[] selecionarLote = dtProdutosLote.Select("codigo = '" + dtRequisicaoItens.Rows[i]["codigo"] + "' AND validade >= '" + DateTime.Now.Date + "' ");
+                for (int j = 0; j < selecionarLote.Length; j++)
+                {
+                    lote_str += selecionarLote[j]["lote"] + ";" + selecionarLote[j]["quantidade"] + ";" + dtRequisicaoItens.Rows[i]["item"] + ";" + selecionarLote[j]["codigo"] + ";" + selecionarLote[j]["record_id"] + ";" + selecionarLote[j]["tipo"] + "|";
+                }
+            }
+            return lote_str;
         }
         #endregion
     }
