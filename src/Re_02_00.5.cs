@@ -131,43 +131,43 @@ namespace requisicao
                         // quantity is used.
                         if (qtd_mandada > 0)
                             drMain["quantidade"] = qtd_mandada;
+                        decimal qtd_sai = 0;
+                        DataRow[] drUni = dtUnidade.Select("record_id = " + f["medida_saida"].ToString());
+                        DataRow[] drUniEntrada = dtUnidade.Select("record_id = " + f["medida_entrada"].ToString());
+                        DataRow[] drUnidadePadrao = dtUnidade.Select("record_id = " + f["unidade_estocagem"].ToString());
+                        DataRow[] drUnidEstrutura = dtUnidade.Select("record_id = " + f["unidade_estrutura"].ToString());
+
+
+
+                        // Factor from the output unit to the stock unit. Example: output unit
+                        // quantidade 12 and stock unit 1 give a factor of 12. Each unit lookup
+                        // takes element [0], so a missing unit record throws here. A stock
+                        // unit quantity of zero divides by zero.
+                        decimal fatorUndEntrada = Convert.ToDecimal(drUni[0]["quantidade"]) / Convert.ToDecimal(drUnidadePadrao[0]["quantidade"]);
+                        decimal fatorUndEstrutura = 1;
+                        decimal custo_produto = Convert.ToDecimal(f["custo_medio"]);
+                        // When the entry unit equals the structure unit, the quantity is
+                        // parent qty × component qty × qtd_estocagem. Example: 2 × 3 × 1 = 6,
+                        // rounded to casas_quantidade.
+                        if (drUniEntrada[0]["record_id"].ToString() == drUnidEstrutura[0]["record_id"].ToString())
+                        {
+                            fatorUndEntrada = Convert.ToDecimal(drUni[0]["quantidade"]) / Convert.ToDecimal(drUnidadePadrao[0]["quantidade"]);
+                            qtd_sai = Math.Round(Convert.ToDecimal(drMain["quantidade"]) * (Convert.ToDecimal(f["quantidade"]) * Convert.ToDecimal(f["qtd_estocagem"])), casas_quantidade);
+                        }
+                        else
+                        {
+                            decimal undEntrada = Convert.ToDecimal(f["quantidade"]);
+                            decimal undEstruturaQte = Convert.ToDecimal(drUnidEstrutura[0]["quantidade"]);
+                            // Otherwise the structure-unit quantity is converted back through
+                            // the output factor. Example: parent 2, component 3, structure
+                            // unit 6, factor 12 gives 2 × 3 × 6 / 12 = 3.
+                            qtd_sai = Math.Round(Convert.ToDecimal(drMain["quantidade"]) * (Convert.ToDecimal(f["quantidade"]) * Convert.ToDecimal(drUnidEstrutura[0]["quantidade"]) / fatorUndEntrada), casas_quantidade);
+                        }
                         // A new row is created when the code is not yet in the list, or when
                         // grouping is off. In the second case the same code can appear on several
                         // rows.
                         if ((drprod.Length == 0) || (!ckAgruparItens.Checked))
                         {
-                            decimal qtd_sai = 0;
-                            DataRow[] drUni = dtUnidade.Select("record_id = " + f["medida_saida"].ToString());
-                            DataRow[] drUniEntrada = dtUnidade.Select("record_id = " + f["medida_entrada"].ToString());
-                            DataRow[] drUnidadePadrao = dtUnidade.Select("record_id = " + f["unidade_estocagem"].ToString());
-                            DataRow[] drUnidEstrutura = dtUnidade.Select("record_id = " + f["unidade_estrutura"].ToString());
-
-
-
-                            // Factor from the output unit to the stock unit. Example: output unit
-                            // quantidade 12 and stock unit 1 give a factor of 12. Each unit lookup
-                            // takes element [0], so a missing unit record throws here. A stock
-                            // unit quantity of zero divides by zero.
-                            decimal fatorUndEntrada = Convert.ToDecimal(drUni[0]["quantidade"]) / Convert.ToDecimal(drUnidadePadrao[0]["quantidade"]);
-                            decimal fatorUndEstrutura = 1;
-                            decimal custo_produto = Convert.ToDecimal(f["custo_medio"]);
-                            // When the entry unit equals the structure unit, the quantity is
-                            // parent qty × component qty × qtd_estocagem. Example: 2 × 3 × 1 = 6,
-                            // rounded to casas_quantidade.
-                            if (drUniEntrada[0]["record_id"].ToString() == drUnidEstrutura[0]["record_id"].ToString())
-                            {
-                                fatorUndEntrada = Convert.ToDecimal(drUni[0]["quantidade"]) / Convert.ToDecimal(drUnidadePadrao[0]["quantidade"]);
-                                qtd_sai = Math.Round(Convert.ToDecimal(drMain["quantidade"]) * (Convert.ToDecimal(f["quantidade"]) * Convert.ToDecimal(f["qtd_estocagem"])), casas_quantidade);
-                            }
-                            else
-                            {
-                                decimal undEntrada = Convert.ToDecimal(f["quantidade"]);
-                                decimal undEstruturaQte = Convert.ToDecimal(drUnidEstrutura[0]["quantidade"]);
-                                // Otherwise the structure-unit quantity is converted back through
-                                // the output factor. Example: parent 2, component 3, structure
-                                // unit 6, factor 12 gives 2 × 3 × 6 / 12 = 3.
-                                qtd_sai = Math.Round(Convert.ToDecimal(drMain["quantidade"]) * (Convert.ToDecimal(f["quantidade"]) * Convert.ToDecimal(drUnidEstrutura[0]["quantidade"]) / fatorUndEntrada), casas_quantidade);
-                            }
                             DataRow linha = dtRequisicaoItens.NewRow();
                             linha["empresa_id"] = Empresa;
                             linha["uso"] = 3;
@@ -273,16 +273,17 @@ namespace requisicao
                             produto = drprod[0]["produto"].ToString();
                             item_produto = Convert.ToInt16(drprod[0]["item"]);
 
-                            // When grouping, the increment is parent qty × component qty. It
-                            // leaves out the unit conversion used for new rows.
-                            qtd_novo = Convert.ToDecimal(drMain["quantidade"]) * Convert.ToDecimal(f["quantidade"]);
-
-                            // The grouped quantity and imp_vii both grow by the same raw
-                            // increment.
-                            drprod[0]["quantidade"] = Convert.ToDecimal(drprod[0]["quantidade"]) + qtd_novo;
-                            drprod[0]["imp_vii"] = Convert.ToDecimal(drprod[0]["imp_vii"]) + qtd_novo;
+                            // When grouping, the row grows as a new row of this entry would be:
+                            // qtd_sai in the output unit and qtd_sai × fatorUndEntrada in imp_vii.
+                            qtd_novo = qtd_sai;
+                            decimal qtd_agrupada = Convert.ToDecimal(drprod[0]["quantidade"]) + qtd_novo;
+                            drprod[0]["imp_vii"] = Convert.ToDecimal(drprod[0]["imp_vii"]) + qtd_sai * fatorUndEntrada;
+                            // Its own components grow by the increment only, so the row holds just
+                            // the increment while they are expanded, then its sum.
+                            drprod[0]["quantidade"] = qtd_novo;
+                            VerificaFilho(drprod[0], 0);
+                            drprod[0]["quantidade"] = qtd_agrupada;
                             drprod[0]["total"] = Convert.ToDouble(drprod[0]["quantidade"]) * Convert.ToDouble(drprod[0]["unitario"]);
-                            VerificaFilho(drprod[0], qtd_mandada);
 
                             // codigo_produto, produto and item_produto are taken from the grouped
                             // row above, so its lots are looked up and grown under its own code.

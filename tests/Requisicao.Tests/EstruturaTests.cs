@@ -90,25 +90,40 @@ namespace Requisicao.Tests
         public void AgrupaComponenteRepetidoECresceSeuLote()
         {
             Dados.Parametro(5, 0);
-            Dados.Produto("C1", "ARRUELA", controla_lote: true);
-            Dados.Lote("C1", "L1", 100, DateTime.Today.AddDays(10));
-            Dados.Estrutura("KIT", "C1", 2);
-            Dados.Estrutura("KIT", "SUB", 1);
-            Dados.Estrutura("SUB", "C1", 3);
+            Banco.Insere("unidade", new { record_id = 4, abreviado = "FD", quantidade = 6.0 });
+            Dados.Produto("KT-50", "KIT VALVULA");
+            Dados.Produto("RL-01", "ROLAMENTO", custo_medio: 25.9);
+            Dados.Produto("VD-02", "VEDACAO", custo_medio: 20);
+            Dados.Produto("PR-03", "PRESILHA", custo_medio: 0.45, medida_saida: 2, controla_lote: true);
+            Dados.Lote("PR-03", "L1", 100, DateTime.Today.AddDays(10));
+            Dados.Produto("SB-06", "SUBCONJUNTO", custo_medio: 12);
+            Dados.Produto("AN-07", "ANEL", custo_medio: 0.8);
+            Dados.Estrutura("KT-50", "RL-01", 2);
+            Dados.Estrutura("KT-50", "VD-02", 1);
+            Dados.Estrutura("KT-50", "PR-03", 2, unidade: 4);
+            Dados.Estrutura("KT-50", "SB-06", 2);
+            Dados.Estrutura("SB-06", "AN-07", 4);
             using (var d = new Dialogos())
             {
-                // C1 já listado: a estrutura soma a quantidade digitada do kit, não o seu estoque.
-                Re_02_00 tela = ComEstrutura(d, "KIT", "1", t => Fluxo.InsereCodigo(t, "C1", "2"));
-                Assert.Equal("C1=7 SUB=1", Itens(tela));
-                DataRow c1 = tela.dtRequisicaoItens.Rows[0];
-                Assert.Equal(7 * (double)c1["unitario"], c1["total"]);
-                Assert.Equal(7.0, tela.dtProdutosLote.Select("codigo = 'C1'").Sum(r => Convert.ToDouble(r["quantidade"])));
+                // O segundo kit soma o que um novo kit daria: na unidade de saída, e no subconjunto só o acréscimo.
+                Re_02_00 tela = ComEstrutura(d, "KT-50", "3", t => { d.Responde(DialogResult.Yes); Fluxo.InsereCodigo(t, "KT-50", "3"); });
+                Assert.Equal("PR-03=6 RL-01=12 SB-06=12 AN-07=48 VD-02=6", Itens(tela));
+                Assert.Equal("PR-03=72 RL-01=12 SB-06=12 AN-07=48 VD-02=6", Itens(tela, "imp_vii"));
+                Assert.Equal("PR-03=32,4 RL-01=310,8 SB-06=144 AN-07=38,4 VD-02=120", Itens(tela, "total"));
+                Assert.Equal("645,60", Tela.Campo<Label>(tela, "lblCustoTotal").Text);
+                Assert.Equal(6.0, tela.dtProdutosLote.Select("codigo = 'PR-03'").Sum(r => Convert.ToDouble(r["quantidade"])));
                 d.Responde(DialogResult.OK);
                 Tela.Clica(tela.btnSalvarRequisicao);
                 d.Confere();
                 Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
-                Assert.Equal(20.0, Banco.Valor("SELECT total_pedido FROM pedido"));
-                Assert.Equal(7.0, Banco.Valor("SELECT quantidade FROM pedido_item WHERE codigo = 'C1'"));
+                Assert.Equal("PR-03=6 RL-01=12 SB-06=12 AN-07=48 VD-02=6", Banco.Valor("SELECT string_agg(codigo || '=' || quantidade, ' ' ORDER BY item) FROM pedido_item"));
+                Tela.Fecha();
+
+                // Subconjunto já listado sem a sua estrutura: guarda a soma e os seus componentes vêm só do kit.
+                tela = ComEstrutura(d, "KT-50", "3", t => { d.Responde(DialogResult.No); Fluxo.InsereCodigo(t, "SB-06", "1"); });
+                d.Confere();
+                Assert.Equal("SB-06=7 PR-03=3 RL-01=6 AN-07=24 VD-02=3", Itens(tela));
+                Assert.Equal(84.0, tela.dtRequisicaoItens.Rows[0]["total"]);
             }
         }
 
