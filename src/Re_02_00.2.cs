@@ -143,9 +143,9 @@ namespace requisicao
                     {
                         string[] lote1 = lote.Split(';');
 
-                        // The quantity is turned into a SQL decimal literal: '.' becomes a space
-                        // and ',' becomes '.'. Example: "1.234,50" becomes "1 234.50".
-                        strInsert.Add(@"UPDATE produtos_lote SET quantidade = (quantidade  + " + lote1[1].ToString().Replace('.',' ').Replace(',','.') + ") WHERE record_id = " + lote1[4] + " ");
+                        // The quantity is turned into a SQL decimal literal: '.' is dropped and
+                        // ',' becomes '.'. Example: "1.234,50" becomes "1234.50".
+                        strInsert.Add(@"UPDATE produtos_lote SET quantidade = (quantidade  + " + lote1[1].ToString().Replace(".", "").Replace(',','.') + ") WHERE record_id = " + lote1[4] + " ");
                     }
                 }
             }
@@ -315,6 +315,8 @@ namespace requisicao
                 #endregion
                 #region move dados da requisição para tabela de despesa e para tabela que grava no banco
                 int j = 0;
+                // valor_rateado sums the totals of the items that have a cost-centre split.
+                double valor_rateado = 0;
                 DataView view = new DataView(dtCentroCusto);
                 dtDespesas.Rows.Clear();
                 dtCentroCustoFinal.Clear();
@@ -348,6 +350,8 @@ namespace requisicao
                             }
                         }
                         #region Resumo Centro de Custo
+                        // The filter left by the previous item is cleared, so this test sees every split.
+                        view.RowFilter = "";
                         if (view.ToTable().Rows.Count > 0)
                         {
                             quantidade = Convert.ToDouble(dtRequisicaoItens.Rows[i]["quantidade"]);
@@ -355,6 +359,8 @@ namespace requisicao
                             quantidade_centro1 = 0;
                             valor_total = Convert.ToDouble(dtRequisicaoItens.Rows[i]["total"]);
                             view.RowFilter = "codigo_produto = '" + dtRequisicaoItens.Rows[i]["codigo"].ToString() + "' and item = " + dtRequisicaoItens.Rows[i]["item"].ToString();
+                            if (view.Count > 0)
+                                valor_rateado += valor_total;
                             // view.ToTable() builds a new table on every call, including several
                             // times per pass of this loop.
                             for (int x = 0; x < view.ToTable().Rows.Count; x++)
@@ -407,12 +413,13 @@ namespace requisicao
                     if (dtDespesas.Rows.Count > 0)
                         dtDespesas.Rows[0]["valor"] = Convert.ToDouble(dtDespesas.Rows[0]["valor"].ToString()) + (valor_requisicao - novo_valor);
                 }
-                // The same reconciliation is done for the cost-centre split. The gap goes to its
-                // first row, so the split always adds up to the label total when it has any rows.
-                if (novo_valor1 != valor_requisicao)
+                // The cost-centre split is reconciled with the total of the split items only. The
+                // rounding gap goes to its first row, so the split adds up to those items' total.
+                valor_rateado = Math.Round(valor_rateado, 2);
+                if (novo_valor1 != valor_rateado)
                 {
                     if (dtCentroCustoFinal.Rows.Count > 0)
-                        dtCentroCustoFinal.Rows[0]["valor"] = Convert.ToDouble(dtCentroCustoFinal.Rows[0]["valor"].ToString()) + (valor_requisicao - novo_valor1);
+                        dtCentroCustoFinal.Rows[0]["valor"] = Convert.ToDouble(dtCentroCustoFinal.Rows[0]["valor"].ToString()) + (valor_rateado - novo_valor1);
                 }
                 #endregion
                 return "ok";

@@ -25,8 +25,12 @@ namespace requisicao {
                     // Both loads run on the UI thread because the scheduler comes from the current
                     // synchronization context. Parallel.Invoke blocks until both finish, so
                     // dtRequisicao and dtRequisicaoItens are filled before the row count check
-                    // below. A non-numeric number surfaces here as an AggregateException.
-                    Parallel.Invoke(po, (new System.Action(CarregarRequisicao)), (new System.Action(CarregaItensRequisicao)));                   // INCIA recebe e chama as tarefas 
+                    // below. A number that is not a valid int finds nothing: both loads throw after
+                    // emptying their tables, and the not-found branch below answers.
+                    try {
+                        Parallel.Invoke(po, (new System.Action(CarregarRequisicao)), (new System.Action(CarregaItensRequisicao)));                   // INCIA recebe e chama as tarefas 
+                    } catch (AggregateException erro) when (erro.InnerException is FormatException || erro.InnerException is OverflowException) {
+                    }
                     if (dtRequisicao.Rows.Count > 0) {
                         bool podeliberar = true;
                         // Releases the lock on the requisition shown before, so moving between
@@ -305,7 +309,12 @@ namespace requisicao {
             if (e.KeyCode == Keys.Tab | e.KeyCode == Keys.Return) {
                 if (!string.IsNullOrEmpty(txtNumeroOS.Text.Trim())) {
                     //VARIAVEIS UTILIZADAS PARA MONTAR REQUISIO SE PARCIAL
-                    int op = Convert.ToInt32(txtNumeroOS.Text.Trim());
+                    int op;
+                    // A number that is not a valid int finds no production order.
+                    if (!int.TryParse(txtNumeroOS.Text.Trim(), out op)) {
+                        MessageBox.Show("Ordem de produção não encontrada", "Atenção...", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
                     // The partial flag and the selected production order items are copied before
                     // Novo, because Novo resets both.
                     bool parcial = RequisicaoParcial;
@@ -486,11 +495,13 @@ namespace requisicao {
             MessageBox.Show("Configurações salvas com sucesso !", "Atenção...", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         private bool EnviarEmail(string emailDe, string emailPara, string assunto, string strMensagem, string CaminhoAnexo) {
+            MailMessage email = null;
+            SmtpClient smtp = null;
             try {
                 //cria objetos para o e-mail
                 MailAddress endereco_de = new MailAddress(txtEmail.Text.ToLower());
                 MailAddress endereco_para = new MailAddress(emailPara.ToLower());
-                MailMessage email = new MailMessage(endereco_de, endereco_para);
+                email = new MailMessage(endereco_de, endereco_para);
                 //Anexa um arquivo.
                 email.Attachments.Add(new Attachment(CaminhoAnexo));
 
@@ -499,7 +510,7 @@ namespace requisicao {
                 email.Body = strMensagem.Trim();
 
                 //Define o cliente smtp com as configurações necessárias
-                SmtpClient smtp = new SmtpClient(txtSmtp.Text.Trim());
+                smtp = new SmtpClient(txtSmtp.Text.Trim());
                 smtp.EnableSsl = ckSSL.Checked;
                 // An empty port field sets port 0.
                 smtp.Port = txtPorta.Text.Trim() != string.Empty ? Convert.ToInt32(txtPorta.Text.Trim()) : 0;
@@ -509,13 +520,17 @@ namespace requisicao {
 
                 //envia o email
                 smtp.Send(email);
-                email.Dispose();
                 return true;
             } catch (Exception ex) {
                 //gera um aviso de erro
                 MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return false;
+            } finally {
+                // The message, with its attachment file, and the client are released whether or
+                // not the send worked.
+                email?.Dispose();
+                smtp?.Dispose();
             }
         }
         public void CriaPDF(string caminho, CrystalDecisions.CrystalReports.Engine.ReportClass rpt_pedido) {

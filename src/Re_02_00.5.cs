@@ -519,7 +519,8 @@ namespace requisicao
         private void grid1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             // A KeyPress handler is attached each time an editor is shown. The same editing
-            // control can be reused, so handlers may pile up.
+            // control can be reused, so the handler is removed first and never piles up.
+            e.Control.KeyPress -= new KeyPressEventHandler(grid1_KeyPress);
             if (e.Control is DataGridViewTextBoxEditingControl)
                 e.Control.KeyPress += new KeyPressEventHandler(grid1_KeyPress);
             else

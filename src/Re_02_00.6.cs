@@ -266,9 +266,9 @@ namespace requisicao
             else if (tipo == 1)
             {
                 FolderBrowserDialog diretorio = new FolderBrowserDialog();
-                // The dialog result is not checked. After a cancel, SelectedPath is empty and the
-                // file goes to a path that starts with the backslash.
-                diretorio.ShowDialog();
+                // A cancelled dialog writes nothing.
+                if (diretorio.ShowDialog() != DialogResult.OK)
+                    return;
 
                 string nome_arquivo = diretorio.SelectedPath + @"\" + "Requisição " + txtNumero.Text + " - REQUISITANTE " + utilitarios.RemoverCaracteresEspeciais(txtRequisitante.Text) + ".pdf";
                 CriaPDF(nome_arquivo, objRelatorio);
@@ -355,7 +355,7 @@ namespace requisicao
                                 qtde_original = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["quantidade"]);
                                 for (int j = 0; j < dtProdutosLote.Rows.Count; j++)
                                 {
-                                    if (dtProdutosLote.Rows[j]["codigo"].ToString() == dtRequisicaoItens.Rows[i]["codigo"].ToString())
+                                    if (dtProdutosLote.Rows[j].RowState != DataRowState.Deleted && dtProdutosLote.Rows[j]["codigo"].ToString() == dtRequisicaoItens.Rows[i]["codigo"].ToString())
                                     {
                                         qtde_total += Convert.ToDecimal(dtProdutosLote.Rows[j]["quantidade"]);
                                     }
@@ -373,9 +373,8 @@ namespace requisicao
                     // Only lots with stock above zero and not yet expired are read. The date is
                     // sent as dd/MM/yyyy text, so the database must accept that date format.
                     dt1.Merge(Consulta_SQL.RetornaDataSet("SELECT * FROM produtos_lote  WHERE empresa_id = " + Empresa.ToString() + " AND quantidade > 0 AND validade >= '" + DateTime.Now.Date.ToString("dd/MM/yyyy") + "'  ORDER BY validade ASC").Tables[0], true, MissingSchemaAction.Add);
-                    // If no valid lot exists at all, the stock check below is skipped entirely.
-                    // The per-item total check above still applies.
-                    if (dt1.Rows.Count > 0)
+                    // Every lot entered is checked, also when no valid lot exists at all.
+                    if (dtProdutosLote.Rows.Count > 0)
                     {
                         for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                         {
@@ -383,8 +382,8 @@ namespace requisicao
                             {
                                 decimal qtde_total = 0;
                                 decimal qtde_original = 0;
-                                // A lot that is missing from the valid set leaves qtde_total at 0
-                                // and qtde_original at 0, so the comparison below passes for it.
+                                // A lot that is missing from the valid set (expired or without
+                                // stock) leaves qtde_total at 0 against the quantity entered.
                                 DataRow[] linhas_encontradas = dt1.Select("lote = '" + dtProdutosLote.Rows[i]["lote"].ToString() + "' AND codigo = '" + dtProdutosLote.Rows[i]["codigo"]?.ToString() + "' ");
                                 if (linhas_encontradas.Length > 0)
                                 {
@@ -405,6 +404,8 @@ namespace requisicao
                                         }
                                     }
                                 }
+                                else
+                                    qtde_original = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]);
                                 // The check runs once per lot row. Duplicate rows repeat the same
                                 // test but reach the same result.
                                 if (qtde_original > qtde_total)

@@ -55,8 +55,8 @@ namespace requisicao
             try
             {
                 Rectangle rect2 = new Rectangle(0, 0, panel.Width, panel.Height);
-                LinearGradientBrush brush2 = new LinearGradientBrush(rect2, Color.White, Color.FromArgb(255, 192, 128), LinearGradientMode.BackwardDiagonal);
-                e.Graphics.FillRectangle(brush2, rect2);
+                using (LinearGradientBrush brush2 = new LinearGradientBrush(rect2, Color.White, Color.FromArgb(255, 192, 128), LinearGradientMode.BackwardDiagonal))
+                    e.Graphics.FillRectangle(brush2, rect2);
             }
             catch
             {
@@ -78,7 +78,8 @@ namespace requisicao
         private void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
         {
             TabPage page = this.tabControl1.TabPages[e.Index];
-            e.Graphics.FillRectangle(new SolidBrush(page.BackColor), e.Bounds);
+            using (SolidBrush fundo = new SolidBrush(page.BackColor))
+                e.Graphics.FillRectangle(fundo, e.Bounds);
 
             Rectangle paddedBounds = e.Bounds;
             int yOffset = (e.State == DrawItemState.Selected) ? -2 : 1;
@@ -97,9 +98,10 @@ namespace requisicao
         private void gridItens_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             // Only text editors get the key filter. Check boxes and combo boxes in the grid are
-            // left alone.
+            // left alone. The grid reuses its editor, so the filter is removed before it is added.
             if (e.Control is DataGridViewTextBoxEditingControl)
             {
+                e.Control.KeyPress -= new KeyPressEventHandler(gridItens_KeyPress);
                 e.Control.KeyPress += new KeyPressEventHandler(gridItens_KeyPress);
             }
         }
@@ -526,9 +528,6 @@ namespace requisicao
             {
                 try
                 {
-                    // Novo() clears the current requisition before the import, so the imported
-                    // items replace any earlier ones.
-                    Novo();
                     if (string.IsNullOrEmpty(txtImpPedCompra.Text.Trim())) throw new Exception("Digite o número do pedido de compras!");
                     // Use 7 selects purchase orders. The number must parse as Int64, otherwise the
                     // conversion error message is shown in the catch.
@@ -536,6 +535,9 @@ namespace requisicao
                                       "AND pi.empresa_id = " + Empresa.ToString() + " AND uso = 7 and pedido = " + Convert.ToInt64(txtImpPedCompra.Text.Trim()).ToString();
                     DataTable dtPedCompra = Consulta_SQL.RetornaDataSet(pesquisa).Tables[0];
                     if (dtPedCompra.Rows.Count == 0) throw new Exception("Pedido de compras não encontrado!");
+                    // Novo() clears the current requisition once the order is found, so the
+                    // imported items replace any earlier ones.
+                    Novo();
                     System.Data.DataTable dtUnidade = Consulta_SQL.RetornaDataSet("SELECT * FROM unidade").Tables[0];
                     DataRow[] dr;
                     for (int i = 0; i < dtPedCompra.Rows.Count; i++)
@@ -589,7 +591,6 @@ namespace requisicao
             {
                 try
                 {
-                    Novo();
                     if (string.IsNullOrEmpty(txtClonarPedido.Text.Trim())) throw new Exception("Digite o número da requisição de materiais!");
                     // Same flow as the purchase-order import, but use 3 selects earlier material
                     // requisitions to copy.
@@ -597,6 +598,7 @@ namespace requisicao
                                       "AND pi.empresa_id = " + Empresa.ToString() + " AND uso = 3 and pedido = " + Convert.ToInt64(txtClonarPedido.Text.Trim()).ToString();
                     DataTable dtPedCompra = Consulta_SQL.RetornaDataSet(pesquisa).Tables[0];
                     if (dtPedCompra.Rows.Count == 0) throw new Exception("Requisição de Materiais não encontrada!");
+                    Novo();
                     System.Data.DataTable dtUnidade = Consulta_SQL.RetornaDataSet("SELECT * FROM unidade").Tables[0];
                     DataRow[] dr;
                     for (int i = 0; i < dtPedCompra.Rows.Count; i++)

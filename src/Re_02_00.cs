@@ -241,21 +241,23 @@ namespace requisicao
 
                     // campo_string holds
                     // "footer|smtp;port;sender;recipient;user;password;ssl[;group;hierarchy;text]".
-                    // Indices 0 to 6 are read without length checks, so a value that has a footer
-                    // but is missing the '|' part or has fewer than seven ';' fields throws and
-                    // lands in the catch below.
+                    // A value without the '|' part or with fewer than seven ';' fields leaves the
+                    // e-mail settings empty.
                     if (!string.IsNullOrEmpty(contacredito[0]["campo_string"].ToString().Trim()))
                     {
                         string[] partes = contacredito[0]["campo_string"].ToString().Split('|');
                         txtRodapePedido.Text = partes[0].ToString();
-                        string[] email = partes[1].Split(';');
-                        txtSmtp.Text = email[0].ToString();
-                        txtEmail.Text = email[2].ToString();
-                        txtEmailDestinatario.Text = email[3].ToString();
-                        txtPorta.Text = email[1].ToString();
-                        ckSSL.Checked = Convert.ToBoolean(email[6].ToString());
-                        txtUsuario.Text = email[4].ToString();
-                        txtSenha.Text = email[5].ToString();
+                        string[] email = (partes.Length > 1 ? partes[1] : "").Split(';');
+                        if (email.Length > 6)
+                        {
+                            txtSmtp.Text = email[0].ToString();
+                            txtEmail.Text = email[2].ToString();
+                            txtEmailDestinatario.Text = email[3].ToString();
+                            txtPorta.Text = email[1].ToString();
+                            ckSSL.Checked = Convert.ToBoolean(email[6].ToString());
+                            txtUsuario.Text = email[4].ToString();
+                            txtSenha.Text = email[5].ToString();
+                        }
                         
                         // The trailing flags were added later, so a shorter string leaves those
                         // checkboxes at their current state.
@@ -361,9 +363,9 @@ namespace requisicao
                 }
             }
 
-            // Matches on code only, so every line of the same product is deleted, not just the
-            // given item.
-            DataRow[] pTemp = dtRequisicaoItens.Select("codigo = '" + cod + "'");
+            // Matches on code and item, so only the given line is deleted, not the other lines of
+            // the same product.
+            DataRow[] pTemp = dtRequisicaoItens.Select("codigo = '" + cod + "' AND item = " + item);
             if (pTemp.Length != 0)
             {
                 foreach (DataRow dr in pTemp)

@@ -121,6 +121,23 @@ namespace Requisicao.Tests
         }
 
         [Fact]
+        public void RateioDeUmSoItemFicaComOValorDele()
+        {
+            Dados.Conta(900, "ESTOQUE", 4);
+            Dados.Produto("P002", "PORCA", estoque: 10, custo_medio: 1);
+            using (var d = new Dialogos())
+            {
+                // P001 sem rateio vem antes de P002 rateado: os centros levam só os 2,00 de P002.
+                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "5"), ("P002", "2"));
+                Rateia(tela, 501);
+                tela.bsItens.Position = 1;
+                Rateia(tela, 501, (1, "1"), (2, "1"));
+                Fecha(d, tela);
+                Assert.Equal("1 1 | 2 1", Linhas("SELECT auxiliar, valor FROM centro_custo_m WHERE tipo = 3 ORDER BY auxiliar"));
+            }
+        }
+
+        [Fact]
         public void MostraRequisicaoFechada()
         {
             Dados.Conta(900, "ESTOQUE", 4);

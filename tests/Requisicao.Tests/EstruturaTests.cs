@@ -128,6 +128,24 @@ namespace Requisicao.Tests
         }
 
         [Fact]
+        public void LoteInsuficienteNaEstruturaTiraSoALinhaRecusada()
+        {
+            Dados.Produto("P001", "PARAFUSO", controla_lote: true);
+            Dados.Lote("P001", "L1", 10, DateTime.Today.AddDays(10));
+            Dados.Estrutura("KIT", "P001", 6);
+            using (var d = new Dialogos())
+            {
+                // Sem agrupar, o segundo kit pede 12 do lote de 10: sai só a sua linha.
+                Re_02_00 tela = ComEstrutura(d, "KIT", "1");
+                d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
+                Fluxo.InsereCodigo(tela, "KIT", "2");
+                d.Confere();
+                Assert.StartsWith("A quantidade do produto que você está tentando inserir é superior", d.Mensagens.Last());
+                Assert.Equal("P001=6", Itens(tela));
+            }
+        }
+
+        [Fact]
         public void LotesDoPrimeiroAVencerEExclusaoDeLote()
         {
             Dados.Parametro(5, 0);

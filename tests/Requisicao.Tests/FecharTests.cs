@@ -47,6 +47,38 @@ namespace Requisicao.Tests
         }
 
         [Fact]
+        public void LotesConferidosAoSalvarEAoFechar()
+        {
+            Dados.Parametro(5, 0);
+            Dados.Produto("P003", "ARRUELA", controla_lote: true);
+            Dados.Lote("P001", "L1", 8, DateTime.Today.AddDays(30));
+            Dados.Lote("P003", "L3", 8, DateTime.Today.AddDays(30));
+            using (var d = new Dialogos())
+            {
+                // O item excluído deixa os seus lotes excluídos, que não impedem salvar o outro.
+                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "3"), ("P003", "2"));
+                DataGridView grade = tela.gridItens;
+                grade.CurrentCell = grade.Rows[1].Cells["codigo"];
+                d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
+                Tela.Evento(grade, "OnCellContentClick", new DataGridViewCellEventArgs(grade.Columns["colExcluir"].Index, 1));
+                Tela.Clica(tela.btnSalvarRequisicao);
+                Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
+                Assert.StartsWith("L1;3;1;P001;", (string)Banco.Valor("SELECT lotes FROM pedido_item"));
+
+                // Lote vencido depois de salva: recusado sem lote válido nenhum e com o de outro produto.
+                Banco.Executa("UPDATE produtos_lote SET validade = current_date - 1");
+                d.Responde(DialogResult.OK);
+                Tela.Atalho(tela, Keys.F10);
+                Dados.Lote("P002", "L2", 5, DateTime.Today.AddDays(30));
+                d.Responde(DialogResult.OK);
+                Tela.Atalho(tela, Keys.F10);
+                d.Confere();
+                Assert.Equal(2, d.Mensagens.Skip(2).Count(m => m.StartsWith("Não há quantidade em estoque suficiente, referente ao lote L1.")));
+                Assert.Equal(10.0, Banco.Valor("SELECT quantidade FROM estoque WHERE codigo = 'P001'"));
+            }
+        }
+
+        [Fact]
         public void NaoFechaSemEstoque()
         {
             using (var d = new Dialogos())

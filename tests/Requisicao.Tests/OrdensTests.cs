@@ -96,9 +96,10 @@ namespace Requisicao.Tests
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = Tela.AbreRequisicao();
-                d.Responde(DialogResult.OK).Responde(DialogResult.OK)
+                d.Responde(DialogResult.OK).Responde(DialogResult.OK).Responde(DialogResult.OK)
                     .Responde(DialogResult.Yes).Responde(DialogResult.OK).Em<Ge_63_00>(f => f.Close())
                     .Responde(DialogResult.Yes).Responde(DialogResult.OK).Em<Ge_63_00>(f => f.Close());
+                Tela.Digita(tela.txtNumeroOS, "99999999999");
                 Tela.Digita(tela.txtNumeroOS, "99");
                 Tela.Digita(tela.txtNumeroOS, "6");
                 Tela.Digita(tela.txtNumeroOS, "5");
@@ -107,7 +108,7 @@ namespace Requisicao.Tests
                 tela.ckNaoImportaProdutos.Checked = true;
                 Tela.Digita(tela.txtNumeroOS, "5");
                 d.Confere();
-                Assert.Equal(new[] { "Ordem de produção não encontrada", "Ordem de produção já fechada", "Deseja importar a Ordem de Produção 5?",
+                Assert.Equal(new[] { "Ordem de produção não encontrada", "Ordem de produção não encontrada", "Ordem de produção já fechada", "Deseja importar a Ordem de Produção 5?",
                     "Ordem de Serviço nº 5 importada com sucesso!", "Deseja importar a Ordem de Produção 5?", "Ordem de Serviço nº 5 importada com sucesso!" }, d.Mensagens);
                 Assert.Equal("", Itens(tela));
             }
@@ -144,10 +145,12 @@ namespace Requisicao.Tests
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = Tela.AbreRequisicao();
+                Fluxo.InsereCodigo(tela, "TINTA", "1");
                 Tela.Clica(tela.btnFuncoes);
                 d.Responde(DialogResult.OK).Responde(DialogResult.OK).Em<Ge_63_00>(f => f.Close());
                 Tela.Digita(tela.txtClonarPedido, "");
                 Tela.Digita(tela.txtClonarPedido, "99");
+                Assert.Equal("TINTA=1", Itens(tela));
                 Tela.Digita(tela.txtClonarPedido, "7");
                 d.Confere();
                 Assert.Equal(new[] { "Digite o número da requisição de materiais!", "Requisição de Materiais não encontrada!" }, d.Mensagens);
@@ -163,10 +166,12 @@ namespace Requisicao.Tests
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = Tela.AbreRequisicao();
+                Fluxo.InsereCodigo(tela, "TINTA", "1");
                 Tela.Clica(tela.btnFuncoes);
                 d.Responde(DialogResult.OK).Responde(DialogResult.OK).Em<Ge_63_00>(f => f.Close());
                 Tela.Digita(tela.txtImpPedCompra, "");
                 Tela.Digita(tela.txtImpPedCompra, "99");
+                Assert.Equal("TINTA=1", Itens(tela));
                 Tela.Digita(tela.txtImpPedCompra, "30");
                 d.Confere();
                 Assert.Equal(new[] { "Digite o número do pedido de compras!", "Pedido de compras não encontrado!" }, d.Mensagens);

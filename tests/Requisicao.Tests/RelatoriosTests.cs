@@ -83,6 +83,9 @@ namespace Requisicao.Tests
             using (var d = new Dialogos())
             {
                 Re_02_00 tela = Salva(d);
+                // Cancelada a escolha da pasta, nada é gerado.
+                d.Em<Form>(f => f.Close());
+                Menu(tela, tela.btnPDF, "mnDetalhado");
                 d.Em<Form>(f =>  // o FolderBrowserDialog do Mono é um Form que guarda o diálogo em "owner"
                 {
                     ((FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).SelectedPath = pasta;
@@ -90,6 +93,7 @@ namespace Requisicao.Tests
                 }).Responde(DialogResult.No);
                 Menu(tela, tela.btnPDF, "mnDetalhado");
                 d.Confere();
+                Assert.Equal(2, d.Mensagens.Count);
                 Assert.StartsWith("Arquivo gerado com sucesso!", d.Mensagens.Last());
                 Assert.Contains("1 | P001 | PARAFUSO", File.ReadAllText(Path.Combine(pasta, "Requisição 1 - REQUISITANTE JOSE DA SILVA.pdf")));
                 Directory.Delete(pasta, true);

@@ -64,6 +64,7 @@ namespace Requisicao.Tests
         {
             using (var d = new Dialogos())
             {
+                Banco.Executa("UPDATE estoque SET marca = 'D''AVILA' WHERE codigo = 'P002'");
                 Re_02_00 tela = Salva(d, ("P001", "3"));
                 tela.dtRequisicaoItens.Rows[0]["quantidade"] = 4.0;
                 Fluxo.InsereCodigo(tela, "P002", "1");
@@ -71,7 +72,9 @@ namespace Requisicao.Tests
                 d.Responde(DialogResult.OK);
                 Tela.Clica(tela.btnSalvarRequisicao);
                 d.Confere();
-                Assert.Equal(new object[] { 4.0, 1.0 }, Banco.Tabela("SELECT quantidade FROM pedido_item WHERE pedido = 1 ORDER BY item").Rows.Cast<DataRow>().Select(r => r[0]));
+                // Salva sem fechar: nenhum item, nem o novo, tirou do estoque; a marca perde o apóstrofo.
+                Assert.Equal(new object[] { 4.0, false, "ACME", 1.0, false, "DAVILA" }, Banco.Tabela("SELECT quantidade, atualizou_estoque, marca FROM pedido_item WHERE pedido = 1 ORDER BY item")
+                    .Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
                 DataTable rateio = Banco.Tabela("SELECT auxiliar, auxiliar_c, quantidade, tipo FROM centro_custo_m WHERE pedido = 1 AND uso = 3");
                 Assert.Equal(new object[] { (short)7, 301, 4.0, (short)10 }, rateio.Rows[0].ItemArray);
             }
@@ -108,10 +111,11 @@ namespace Requisicao.Tests
                 Assert.True(tela.btnFechar.Enabled && tela.btnImprimir.Enabled);
                 Assert.True(tela.btnAvancarP.Enabled);
 
-                d.Responde(DialogResult.OK);
+                d.Responde(DialogResult.OK).Responde(DialogResult.OK);
+                Carrega(tela, "abc");
                 Carrega(tela, "99");
                 d.Confere();
-                Assert.Equal("Número da requisição não encontrada!", d.Mensagens.Last());
+                Assert.Equal(new[] { "Número da requisição não encontrada!", "Número da requisição não encontrada!" }, d.Mensagens.Skip(1));
                 Assert.Equal("", tela.txtNumero.Text);
                 Assert.Empty(tela.dtRequisicaoItens.Rows);
                 Assert.False(tela.btnAvancarP.Enabled || tela.btnVoltarP.Enabled);
