@@ -501,6 +501,7 @@ namespace requisicao
         {
             Re_03_00 f = new Re_03_00(1);
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>
@@ -536,14 +537,11 @@ namespace requisicao
             {
                 try
                 {
-                    // The cast throws when cgc_cic is DBNull, and the empty catch then leaves the
-                    // fields and the new-product button as they were.
-                    txtCgcCic.Text = (String)ge_63_00.drRetorno["cgc_cic"];
+                    // A null cgc_cic is read as an empty document.
+                    txtCgcCic.Text = ge_63_00.drRetorno["cgc_cic"].ToString();
                     txtCgcCic.Tag = ge_63_00.drRetorno["record_id"].ToString();
                     txtRequisitante.Text = ge_63_00.drRetorno["nome"].ToString();
                     btnNovoProduto.Enabled = true;
-                    // The search form is closed only on success; when the cast fails it stays
-                    // open.
                     ge_63_00.Close();
                 }
                 catch
@@ -551,6 +549,7 @@ namespace requisicao
 
                 }
             }
+            ge_63_00.Dispose();
             // Once a requester exists and no items have been added, the product entry opens at
             // once. This test also runs when the search was cancelled but a requester was already
             // filled in.

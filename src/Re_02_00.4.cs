@@ -229,7 +229,11 @@ namespace requisicao {
                     } else {
                         MessageBox.Show("Número da requisição não encontrada!", "Requisição não encontrada!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // Clears the screen and disables navigation, so the previous and next
-                        // buttons cannot start from a number that was not found.
+                        // buttons cannot start from a number that was not found. The requisition
+                        // shown before leaves the screen, so its lock is released.
+                        if (record_id_ped_anterior != 0)
+                            ColocaRetiraUsoOS(record_id_ped_anterior, false);
+                        record_id_ped_anterior = 0;
                         Novo();
                         btnAvancarP.Enabled = false;
                         btnVoltarP.Enabled = false;
@@ -304,6 +308,7 @@ namespace requisicao {
         private void btnLocOs_Click(object sender, System.EventArgs e) {
             Form f = new Re_03_00(2);
             f.ShowDialog();
+            f.Dispose();
         }
         public void txtNumeroOS_PreviewKeyDown(System.Object sender, PreviewKeyDownEventArgs e) {
             if (e.KeyCode == Keys.Tab | e.KeyCode == Keys.Return) {
@@ -499,7 +504,7 @@ namespace requisicao {
             SmtpClient smtp = null;
             try {
                 //cria objetos para o e-mail
-                MailAddress endereco_de = new MailAddress(txtEmail.Text.ToLower());
+                MailAddress endereco_de = new MailAddress(emailDe.ToLower());
                 MailAddress endereco_para = new MailAddress(emailPara.ToLower());
                 email = new MailMessage(endereco_de, endereco_para);
                 //Anexa um arquivo.

@@ -236,7 +236,7 @@ namespace requisicao
                             bool inclui = true;
                             // req_tipo_produto filters which rows are shown. 2 keeps only abc
                             // class 2, 1 keeps only class 4, and 0 keeps all. A filtered-out row
-                            // is still expanded below and still gets lots.
+                            // is still expanded below but gets no lots.
                             if (req_tipo_produto > 0)
                             {
                                 if (req_tipo_produto == 2)
@@ -259,8 +259,10 @@ namespace requisicao
                             // The recursion runs even when the row was not added, so
                             // sub-components of hidden items still appear.
                             VerificaFilho(linha, 0);
-                            // Lots are allocated for the quantity in stock units worked out above.
-                            InsereLoteProdutoComEstrutura(codigo_produto, produto, item_produto, Convert.ToDecimal(qtd_sai));
+                            // Lots are allocated for the quantity in stock units worked out above,
+                            // only for a row that was added.
+                            if (inclui)
+                                InsereLoteProdutoComEstrutura(codigo_produto, produto, item_produto, Convert.ToDecimal(qtd_sai));
                         }
                         else
                         {
@@ -485,6 +487,8 @@ namespace requisicao
                     {
                         sql_padrao_.relata_erros(Name, erro.Message, "grid1_CellContentClick()", erro.StackTrace);
                         MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // The item was not removed, so its lots stay too.
+                        codigo_produto = "";
                         // After any failure the close and save actions and the product search are
                         // disabled.
                         re_02_00.btnFechar.Enabled = false;
@@ -493,9 +497,9 @@ namespace requisicao
                     }
                     finally
                     {
-                        // Rows.Count still includes rows marked as deleted, so this only fires
-                        // when the table is really empty.
-                        if (dtRequisicaoItens.Rows.Count == 0)
+                        // Select() leaves out rows marked as deleted, so this fires once no live
+                        // item is left.
+                        if (dtRequisicaoItens.Select().Length == 0)
                         {
                             re_02_00.btnFechar.Enabled = false;
                             btnSalvarRequisicao.Enabled = false;
@@ -541,7 +545,7 @@ namespace requisicao
                                                             & !(e.KeyChar == ','))
                         e.Handled = true;
 
-                    int index = 0;
+                    int index = -1;
                     // Text equal to "0,00" is treated as having no comma yet, so a comma can still
                     // be typed.
                     if (gridItens.CurrentCell.EditedFormattedValue.ToString() != "0,00")

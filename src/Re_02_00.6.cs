@@ -277,7 +277,7 @@ namespace requisicao
             }
             else if (tipo == 2)
             {
-                string arquivo = Application.StartupPath + "\\" + "Requisição de materiais - " + txtNumero.Text.Trim() + " - Requisitante - " + txtRequisitante.Text + ".pdf";
+                string arquivo = Application.StartupPath + "\\" + "Requisição de materiais - " + txtNumero.Text.Trim() + " - Requisitante - " + utilitarios.RemoverCaracteresEspeciais(txtRequisitante.Text) + ".pdf";
 
                 string msg_email = "Prezado " + txtEmailDestinatario.Text.Trim() + "\n\n" + "     Segue em anexo a Requisição de Materiais feita por " + txtRequisitante.Text + " da empresa " + Ge_00_00.mestre.nome_empresa +
                 ".\n\n        Sem mais,\n\n" + txtRequisitante.Text.Trim();

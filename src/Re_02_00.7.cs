@@ -142,7 +142,7 @@ namespace requisicao
                                 //INSERE DÉBITO
                                 str_sql = "INSERT INTO  corrente(titulo, contra, pedido, convenio_id, operacao, cartao, numero_banco, tipo, numero, lancamento, nome_conta, hora, historico,  auxiliar_centrocusto, diversos_id, auxiliar_conta, caixa_id, complemento, status, data, valor, empresa_id, historico_id, nrocomum, baixa, situacao)  VALUES(0, true, " + numeroMovimento.ToString() + ", 0, 0, 0, 0, 0, " + Convert.ToInt64(MaximoCorrente).ToString() + ", '" + DateTime.Now + "', '" + historico_conta_debito + "', '" + DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00") + "', 'REQUISIÇÃO', 0, " + Convert.ToInt32(txtCgcCic.Tag.ToString()).ToString() + ", " + Convert.ToInt32(dtDespesas.Rows[i]["auxiliar_conta"]).ToString() + ", -1, 'REQUISIÇÃO N°" + numeroMovimento.ToString() + " " + txtComplemento.Text.Trim().Replace("'", "''") + "', true, '" + Convert.ToDateTime(dtEmissao.Value.Date) + "', " + (Convert.ToDouble(dtDespesas.Rows[i]["valor"])).ToString().Replace(".", "").Replace(",", ".") + ", " + Empresa + ", 13, " + maximoCorrente + ", 0, true)";
                                 strInsert.Add(str_sql);
-                                log_.CriaLinhaLotesLog(str_sql, dtDespesas, 0, 0, -1, numeroMovimento.ToString(), "corrente");
+                                log_.CriaLinhaLotesLog(str_sql, dtDespesas, i, 0, -1, numeroMovimento.ToString(), "corrente");
                                 MaximoCorrente = Convert.ToInt64(MaximoCorrente) + 1;
 
                                 //BUSCA CONTA DE CRÉDITO 
@@ -172,7 +172,7 @@ namespace requisicao
                                 //INSERE CRÉDITO
                                 str_sql = "INSERT INTO  corrente(titulo, contra, pedido, convenio_id, operacao, cartao, numero_banco, tipo, numero, lancamento, nome_conta, hora, historico,  auxiliar_centrocusto, diversos_id, auxiliar_conta, caixa_id, complemento, status, data, valor, empresa_id, historico_id, nrocomum, baixa, situacao)  VALUES(0, false, " + numeroMovimento.ToString() + ", 0, 0, 0, 0, 1, " + Convert.ToInt64(MaximoCorrente).ToString() + ", '" + DateTime.Now + "', '" + (historico_conta.Length > 50 ? historico_conta.Substring(0, 50) : historico_conta) + "', '" + DateTime.Now.Hour.ToString("00") + ":" + DateTime.Now.Minute.ToString("00") + "', 'REQUISIÇÃO', 0, " + Convert.ToInt32(txtCgcCic.Tag.ToString()).ToString() + ", " + auxConta + ", -1, 'REQUISIÇÃO N°" + numeroMovimento.ToString() + " " + txtComplemento.Text.Trim().Replace("'", "''") + "', true, '" + Convert.ToDateTime(dtEmissao.Value.Date) + "', " + (Convert.ToDouble(dtDespesas.Rows[i]["valor"]) * -1).ToString().Replace(".", "").Replace(",", ".") + ", " + Empresa + ", 13, " + maximoCorrente + ", 0, true)";
                                 strInsert.Add(str_sql);
-                                log_.CriaLinhaLotesLog(str_sql, dtDespesas, 0, 0, -1, numeroMovimento.ToString(), "corrente");
+                                log_.CriaLinhaLotesLog(str_sql, dtDespesas, i, 0, -1, numeroMovimento.ToString(), "corrente");
 
                                 str_sql = "INSERT INTO contrapartida(conta, contra, empresa_id, nrocomum)  VALUES(" + cicCgc + ", " + MaximoCorrente.ToString() + ", " + Empresa + ", " + maximoCorrente + ")";
                                 strInsert.Add(str_sql);
@@ -278,7 +278,7 @@ namespace requisicao
                                 DataRow[] estoque_id = dtRequisicaoItens.Select("codigo = '" + dtCentroCusto.Rows[i]["codigo_produto"] + "'");
                                 str_sql = "INSERT INTO centro_custo_m(auxiliar, auxiliar_c, data, empresa_id, id_pedido, nrocomum, quantidade,  tipo, valor, pedido, uso)  VALUES(" + dtCentroCusto.Rows[i]["Auxiliar"] + ", " + dtCentroCusto.Rows[i]["Auxiliar_conta"] + ", '" + DateTime.Now.ToString("dd/MM/yyyy") + "', " + Empresa + ", " + estoque_id[0]["estoque_id"] + ", " + maximoCorrente + ", " + dtCentroCusto.Rows[i]["Quantidade"].ToString().Replace(".", "").Replace(",", ".") + ", 10, 0," + numeroMovimento.ToString() + ",3)";
                                 strInsert.Add(str_sql);
-                                log_.CriaLinhaLotesLog(str_sql, dtCentroCustoFinal, i, 0, -1, numeroMovimento.ToString(), "centro_custo_m");
+                                log_.CriaLinhaLotesLog(str_sql, dtCentroCusto, i, 0, -1, numeroMovimento.ToString(), "centro_custo_m");
                             }
                         }
                     }

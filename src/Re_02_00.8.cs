@@ -121,9 +121,9 @@ namespace requisicao
                     {
                         e.Handled = true;
                     }
-                    // Index stays 0 when the cell still shows "0,00". Since 0 > -1, a comma is
-                    // refused in that case as well as when the text already has one.
-                    int Index = 0;
+                    // Text equal to "0,00" is treated as having no comma yet, so a comma is
+                    // refused only when the text already has one.
+                    int Index = -1;
                     if (gridItens.CurrentCell.EditedFormattedValue.ToString() != "0,00")
                         Index = gridItens.CurrentCell.EditedFormattedValue.ToString().IndexOf(',');
                     // Only one decimal comma is allowed per value.
@@ -503,9 +503,9 @@ namespace requisicao
                                     MessageBoxIcon.Warning);
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     else
