@@ -283,6 +283,9 @@ namespace requisicao
                             // Its own components grow by the increment only, so the row holds just
                             // the increment while they are expanded, then its sum.
                             drprod[0]["quantidade"] = qtd_novo;
+                            // Only a lot refused while these components are expanded removes the
+                            // grouped row below, not one refused earlier for another code.
+                            apagar_linha = false;
                             VerificaFilho(drprod[0], 0);
                             drprod[0]["quantidade"] = qtd_agrupada;
                             drprod[0]["total"] = Convert.ToDouble(drprod[0]["quantidade"]) * Convert.ToDouble(drprod[0]["unitario"]);

@@ -146,6 +146,29 @@ namespace Requisicao.Tests
         }
 
         [Fact]
+        public void LoteRecusadoNaoApagaOComponenteAgrupadoDepois()
+        {
+            Dados.Parametro(5, 0);
+            Dados.Produto("A1", "COLA", controla_lote: true);
+            Dados.Lote("A1", "L1", 5, DateTime.Today.AddDays(10));
+            Dados.Produto("B1", "PINO");
+            Dados.Estrutura("KIT", "A1", 6);
+            Dados.Estrutura("KIT", "B1", 1);
+            using (var d = new Dialogos())
+            {
+                // A1 é recusado nas duas vezes; B1, agrupado na segunda, fica com a soma.
+                Re_02_00 tela = Fluxo.Requisicao(d, "12345678901");
+                for (int i = 0; i < 2; i++)
+                {
+                    d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
+                    Fluxo.InsereCodigo(tela, "KIT", "1");
+                }
+                d.Confere();
+                Assert.Equal("B1=2", Itens(tela));
+            }
+        }
+
+        [Fact]
         public void LotesDoPrimeiroAVencerEExclusaoDeLote()
         {
             Dados.Parametro(5, 0);
