@@ -31,12 +31,13 @@ namespace requisicao {
                         Parallel.Invoke(po, (new System.Action(CarregarRequisicao)), (new System.Action(CarregaItensRequisicao)));                   // INCIA recebe e chama as tarefas 
                     } catch (AggregateException erro) when (erro.InnerException is FormatException || erro.InnerException is OverflowException) {
                     }
+                    // Releases the lock on the requisition shown before, so moving between
+                    // requisitions, or to a number not found, never leaves the previous one marked
+                    // in use.
+                    if (record_id_ped_anterior != 0)
+                        ColocaRetiraUsoOS(record_id_ped_anterior, false);
                     if (dtRequisicao.Rows.Count > 0) {
                         bool podeliberar = true;
-                        // Releases the lock on the requisition shown before, so moving between
-                        // requisitions never leaves the previous one marked in use.
-                        if (record_id_ped_anterior != 0)
-                            ColocaRetiraUsoOS(record_id_ped_anterior, false);
                         // Reloading the requisition already held by this screen skips the in-use
                         // check, since this screen set that lock itself.
                         if (record_id_ped_anterior != Convert.ToInt32(dtRequisicao.Rows[0]["record_id"])) {
@@ -230,9 +231,7 @@ namespace requisicao {
                         MessageBox.Show("Número da requisição não encontrada!", "Requisição não encontrada!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // Clears the screen and disables navigation, so the previous and next
                         // buttons cannot start from a number that was not found. The requisition
-                        // shown before leaves the screen, so its lock is released.
-                        if (record_id_ped_anterior != 0)
-                            ColocaRetiraUsoOS(record_id_ped_anterior, false);
+                        // shown before, released above, is no longer held by this screen.
                         record_id_ped_anterior = 0;
                         Novo();
                         btnAvancarP.Enabled = false;
