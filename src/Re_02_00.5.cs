@@ -295,8 +295,8 @@ namespace requisicao
                             for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                             {
                                 // Sums the quantity already allocated to this code across its
-                                // lots.
-                                if (dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto)
+                                // lots, skipping lot rows deleted with their item.
+                                if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto)
                                 {
                                     qtd_inicial = qtd_inicial + Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]);
                                 }
@@ -326,7 +326,7 @@ namespace requisicao
                                 {
                                     for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                                     {
-                                        if (dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
+                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
                                             dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_novo);
                                         }
@@ -341,7 +341,7 @@ namespace requisicao
                                 {
                                     for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                                     {
-                                        if (dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
+                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
                                             dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_atualizada);
                                         }
@@ -512,8 +512,8 @@ namespace requisicao
                 }
                 // Lot rows for the deleted code are removed. If the user answered No,
                 // codigo_produto is empty and only lots with an empty code match. AcceptChanges
-                // before the Delete commits pending lot edits, so rows added since the last commit
-                // are dropped at once.
+                // before the Delete commits pending lot edits, so the deleted rows stay in the table,
+                // marked Deleted.
                 DataRow[] dr = dtProdutosLote.Select("codigo = '" + codigo_produto + "'");
                 dtProdutosLote.AcceptChanges();
                 for (int i = 0; i < dr.Length; i++)

@@ -235,8 +235,11 @@ namespace requisicao
                 if (contacredito.Length != 0)
                 {
                     // Parameter 57 gives the default credit account for stock, and the same row
-                    // also carries the footer and e-mail settings.
-                    cbContas.Text = contacredito[0]["campo_valor"].ToString();
+                    // also carries the footer and e-mail settings. An account not in the list
+                    // leaves the first one selected.
+                    DataRow[] contaPadrao = dtContasCredito.Select("auxiliar = " + Convert.ToInt32(contacredito[0]["campo_valor"]));
+                    if (contaPadrao.Length > 0)
+                        cbContas.SelectedValue = contaPadrao[0]["auxiliar"];
                     CreditoEstoque = Convert.ToInt32(contacredito[0]["campo_valor"]);
 
                     // campo_string holds

@@ -104,11 +104,12 @@ namespace Requisicao.Tests
         {
             Dados.Conta(900, "ESTOQUE", 4);
             Dados.Conta(901, "ESTOQUE FILIAL", 4);
+            Dados.Parametro(57, 901);
             using (var d = new Dialogos())
             {
+                // A conta de crédito vem do parâmetro 57.
                 Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "5"));
                 Assert.True(tela.cbContas.Visible);
-                tela.cbContas.SelectedValue = 901;
                 Rateia(tela, 501, (1, "3"), (2, "2"));
                 Fecha(d, tela);
                 Assert.Equal("101 101 True 0 501 12,5 | 102 101 False 1 901 -12,5",
