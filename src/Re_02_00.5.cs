@@ -452,6 +452,7 @@ namespace requisicao
                         if (DialogResult.Yes == MessageBox.Show("Deseja excluir definitivamente o produto " + gridItens.CurrentRow.Cells["codigo"].Value.ToString() + "?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
                             codigo_produto = gridItens.CurrentRow.Cells["codigo"].Value.ToString();
+                            string item_excluido = (bsItens.Current as DataRowView)["item"].ToString();
                             // A negative record_id means the row was never saved, so only the
                             // in-memory row is removed. A positive id deletes the database row
                             // first, and a result of 0 throws. An id of exactly 0 only removes the
@@ -472,12 +473,20 @@ namespace requisicao
                             }
 
                             // Renumbers the items that remain from 1 upward, skipping rows marked
-                            // as deleted.
+                            // as deleted. The cost-centre split follows its item: the deleted
+                            // item's rows go, and the others take their item's new number.
+                            bool com_rateio = dtCentroCusto.Columns.Contains("item");
+                            if (com_rateio)
+                                foreach (DataRow centro in dtCentroCusto.Select("codigo_produto = '" + EscapaSql(codigo_produto) + "' AND item = '" + item_excluido + "'"))
+                                    dtCentroCusto.Rows.Remove(centro);
                             int numero_item = 1;
                             for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                             {
                                 if (dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                                 {
+                                    if (com_rateio)
+                                        foreach (DataRow centro in dtCentroCusto.Select("codigo_produto = '" + EscapaSql(dtRequisicaoItens.Rows[i]["codigo"].ToString()) + "' AND item = '" + dtRequisicaoItens.Rows[i]["item"] + "'"))
+                                            centro["item"] = numero_item.ToString();
                                     dtRequisicaoItens.Rows[i]["item"] = numero_item;
                                     numero_item++;
                                 }

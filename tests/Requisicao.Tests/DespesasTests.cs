@@ -17,6 +17,7 @@ namespace Requisicao.Tests
             Dados.Unidades();
             Dados.Requisitante("JOSE DA SILVA", "12345678901");
             Dados.Produto("P001", "PARAFUSO", estoque: 10, custo_medio: 2.5);
+            Dados.Produto("P002", "PORCA", estoque: 10, custo_medio: 1);
             Dados.Conta(501, "MATERIAL DE CONSUMO");
             Dados.Centro(1, "ADMINISTRATIVO");
             Dados.Centro(2, "PRODUCAO");
@@ -73,6 +74,19 @@ namespace Requisicao.Tests
                 Tela.Clica(co.btnConfirmar);
                 d.Confere();
                 Assert.Equal("PRODUCAO", tela.dtCentroCusto.Rows.Cast<DataRow>().Single()["descricao"]);
+
+                // Excluído P001, o seu rateio sai com ele e o de P002 segue o novo número do item.
+                Fluxo.InsereCodigo(tela, "P002", "2");
+                tela.bsItens.Position = 1;
+                Rateia(tela, 501, (1, "2"));
+                tela.gridItens.CurrentCell = tela.gridItens.Rows[0].Cells["codigo"];
+                d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
+                Tela.Evento(tela.gridItens, "OnCellContentClick", new DataGridViewCellEventArgs(tela.gridItens.Columns["colExcluir"].Index, 0));
+                Assert.Equal("P002 1", string.Join(" | ", tela.dtCentroCusto.Select().Select(r => r["codigo_produto"] + " " + r["item"])));
+                Tela.Clica(tela.btnSalvarRequisicao);
+                d.Confere();
+                Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
+                Assert.Equal("1 2", Linhas("SELECT auxiliar, quantidade FROM centro_custo_m WHERE tipo = 10"));
             }
         }
 
@@ -125,7 +139,6 @@ namespace Requisicao.Tests
         public void RateioDeUmSoItemFicaComOValorDele()
         {
             Dados.Conta(900, "ESTOQUE", 4);
-            Dados.Produto("P002", "PORCA", estoque: 10, custo_medio: 1);
             using (var d = new Dialogos())
             {
                 // P001 sem rateio vem antes de P002 rateado: os centros levam só os 2,00 de P002.
