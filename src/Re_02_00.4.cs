@@ -154,6 +154,7 @@ namespace requisicao {
                                 btnEnviarEmail.Enabled = true;
                                 btnFechar.Enabled = false;
                                 btnSalvarRequisicao.Enabled = false;
+                                btnNovoProduto.Enabled = false;
                                 pnPesqCod.Enabled = false;
                                 dtEmissao.Enabled = false;
                                 dtEntrega.Enabled = false;

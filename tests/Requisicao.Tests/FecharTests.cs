@@ -43,6 +43,14 @@ namespace Requisicao.Tests
                 Assert.True(tela.btnEstornar.Enabled && tela.btnPDF.Enabled && tela.btnEnviarEmail.Enabled);
                 Assert.False(tela.btnFechar.Enabled || tela.txtCgcCic.Enabled);
                 Assert.True(tela.gridItens.ReadOnly);
+
+                // Numa requisição nova, a fechada buscada pelo número também não aceita produto.
+                Tela.Fecha();
+                tela = Fluxo.Requisicao(d, "12345678901");
+                Tela.Digita(tela.txtNumero, "1");
+                d.Confere();
+                Assert.True(tela.gridItens.ReadOnly);
+                Assert.False(tela.btnNovoProduto.Enabled);
             }
         }
 
