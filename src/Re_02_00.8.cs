@@ -148,11 +148,14 @@ namespace requisicao
         private void Re_02_00_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing the form clears the in-use flag on the loaded requisition, so others can
-            // open it again. With no requisition loaded there is nothing to release.
+            // open it again. One cleared from the screen (new requisition, production order) is
+            // still held until another is loaded, so it is released too.
             if (dtRequisicao.Rows.Count > 0)
             {
                 ColocaRetiraUsoOS(Convert.ToInt32(dtRequisicao.Rows[0]["record_id"]), false);
             }
+            else if (record_id_ped_anterior != 0)
+                ColocaRetiraUsoOS(record_id_ped_anterior, false);
         }
 
         public void ColocaRetiraUsoOS(int id, bool situacaoReq)

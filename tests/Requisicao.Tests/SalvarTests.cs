@@ -132,6 +132,9 @@ namespace Requisicao.Tests
                 Assert.Equal(true, Banco.Valor("SELECT em_uso FROM pedido WHERE pedido = 2"));
                 Carrega(tela, "1");
                 Assert.Equal(new object[] { true, false }, Banco.Tabela("SELECT em_uso FROM pedido ORDER BY pedido").Rows.Cast<DataRow>().Select(r => r[0]));
+                // Depois de uma requisição nova (F1), fechar a tela ainda libera a que estava carregada.
+                d.Em<padrao.Ge_63_00>(f => f.Close());
+                Tela.Atalho(tela, Keys.F1);
                 Tela.Atalho(tela, Keys.F12);
                 Assert.Equal(0L, Banco.Valor("SELECT count(*) FROM pedido WHERE em_uso"));
                 d.Confere();
