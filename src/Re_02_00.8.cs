@@ -379,9 +379,11 @@ namespace requisicao
                     dr[0]["quantidade"] = Convert.ToDouble(dr[0]["quantidade"]) - Convert.ToDouble(gridLotes.CurrentRow.Cells["quantidadeDataGridViewTextBoxColumn"].Value.ToString());
                     dr[0]["total"] = Convert.ToDouble(dr[0]["quantidade"]) * Convert.ToDouble(dr[0]["unitario"]);
                     // An item whose quantity drops to exactly zero is removed from the
-                    // requisition.
+                    // requisition, and a saved one from the database too.
                     if (Convert.ToDouble(dr[0]["quantidade"]) == 0)
                     {
+                        if (Convert.ToInt32(dr[0]["record_id"]) > 0)
+                            Consulta_SQL.RetornaUpdate("DELETE FROM pedido_item WHERE record_id = @p0", Convert.ToInt32(dr[0]["record_id"]));
                         dr[0].Delete();
                        
                         gridItens.Focus();

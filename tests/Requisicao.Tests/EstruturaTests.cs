@@ -189,6 +189,9 @@ namespace Requisicao.Tests
             {
                 Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "10"));
                 Assert.Equal("L2=8 L1=2", string.Join(" ", tela.dtProdutosLote.Select().Select(r => r["lote"] + "=" + r["quantidade"])));
+                // Na requisição salva, o item que fica sem lote sai também do banco.
+                d.Responde(DialogResult.OK);
+                Tela.Clica(tela.btnSalvarRequisicao);
 
                 DataGridView lotes = Tela.Campo<DataGridView>(tela, "gridLotes");
                 Action<int> exclui = linha =>
@@ -197,10 +200,11 @@ namespace Requisicao.Tests
                     Tela.Evento(lotes, "OnCellClick", new DataGridViewCellEventArgs(lotes.Columns["colDel"].Index, linha));
                 };
                 exclui(1);
-                Assert.Equal("P001=8", Itens(tela));
+                Assert.Equal("P001=2", Itens(tela));
                 exclui(0);
                 Assert.Equal("", Itens(tela));
                 d.Confere();
+                Assert.Equal(0L, Banco.Valor("SELECT count(*) FROM pedido_item"));
             }
         }
 
