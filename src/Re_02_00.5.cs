@@ -313,20 +313,21 @@ namespace requisicao
                             }
                             //verifica se o novo lote tem tamanho para fazer o outro lote
                             qtd_lote_flag = qtd_lote - qtd_inicial;
-                            // If the increment fits the free quantity, it goes on the first lot
-                            // that can hold the whole free amount. Otherwise only the part beyond
-                            // the free quantity is added to a lot that can take it. If no lot
-                            // matches, nothing is allocated.
+                            // If the increment fits the free quantity, it goes on the first lot,
+                            // by expiry, whose stock can hold the increment. Otherwise only the
+                            // part beyond the free quantity is added to a lot that can take it.
+                            // Only this code's row of that lot grows; if no lot matches, nothing
+                            // is allocated.
                             if (qtd_novo < qtd_lote_flag)
                             {
                                 // The quantity filter is written with ToString() of a decimal in
                                 // the current culture.
-                                DataRow[] ultimoLote = dtLote.Select("quantidade >= '" + qtd_lote_flag.ToString() + "'");
+                                DataRow[] ultimoLote = dtLote.Select("quantidade >= '" + qtd_novo.ToString() + "'");
                                 if (ultimoLote.Length > 0)
                                 {
                                     for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                                     {
-                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
+                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
                                             dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_novo);
                                         }
@@ -341,7 +342,7 @@ namespace requisicao
                                 {
                                     for (int i = 0; i < dtProdutosLote.Rows.Count; i++)
                                     {
-                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
+                                        if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
                                             dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_atualizada);
                                         }

@@ -137,6 +137,26 @@ namespace Requisicao.Tests
         }
 
         [Fact]
+        public void AgrupadoCresceNoPrimeiroLoteQueCabeESoNoSeu()
+        {
+            Dados.Parametro(5, 0);
+            Dados.Produto("A1", "COLA", controla_lote: true);
+            Dados.Lote("A1", "L1", 4, DateTime.Today.AddDays(5));
+            Dados.Lote("A1", "L2", 50, DateTime.Today.AddDays(10));
+            Dados.Produto("B1", "PINO", controla_lote: true);
+            Dados.Lote("B1", "L1", 50, DateTime.Today.AddDays(10));
+            Dados.Estrutura("KIT", "A1", 2);
+            Dados.Estrutura("KIT", "B1", 1);
+            using (var d = new Dialogos())
+            {
+                // A1 tem dois lotes e B1 um lote de mesmo nome: cada um cresce o seu.
+                Re_02_00 tela = ComEstrutura(d, "KIT", "1", t => { d.Responde(DialogResult.Yes); Fluxo.InsereCodigo(t, "KIT", "1"); });
+                d.Confere();
+                Assert.Equal("A1 L1=4 B1 L1=2", string.Join(" ", tela.dtProdutosLote.Select("", "codigo").Select(r => r["codigo"] + " " + r["lote"] + "=" + r["quantidade"])));
+            }
+        }
+
+        [Fact]
         public void LoteInsuficienteNaEstruturaTiraSoALinhaRecusada()
         {
             Dados.Produto("P001", "PARAFUSO", controla_lote: true);
