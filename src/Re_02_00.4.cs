@@ -538,8 +538,9 @@ namespace requisicao {
                 smtp?.Dispose();
             }
         }
-        public void CriaPDF(string caminho, CrystalDecisions.CrystalReports.Engine.ReportClass rpt_pedido) {
-            // An empty or null path exports nothing and shows no message.
+        public bool CriaPDF(string caminho, CrystalDecisions.CrystalReports.Engine.ReportClass rpt_pedido) {
+            // An empty or null path exports nothing and shows no message. Only a written file
+            // returns true.
             if (!string.IsNullOrEmpty(caminho)) {
                 try {
                     CrystalDecisions.CrystalReports.Engine.ReportClass reportDocument = rpt_pedido;
@@ -555,12 +556,14 @@ namespace requisicao {
                     CrExportOptions.DestinationOptions = CrDiskFileDestinationOptions;
                     CrExportOptions.FormatOptions = CrFormatTypeOptions;
                     reportDocument.Export();
+                    return true;
                 } catch (IOException ex) {
                     MessageBox.Show(ex.Message, "Erro de entrada e saída!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 } catch (Exception ex) {
                     MessageBox.Show(ex.Message, "Erro!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            return false;
         }
         #endregion
     }

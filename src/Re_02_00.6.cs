@@ -271,8 +271,7 @@ namespace requisicao
                     return;
 
                 string nome_arquivo = diretorio.SelectedPath + @"\" + "Requisição " + txtNumero.Text + " - REQUISITANTE " + utilitarios.RemoverCaracteresEspeciais(txtRequisitante.Text) + ".pdf";
-                CriaPDF(nome_arquivo, objRelatorio);
-                if (MessageBox.Show("Arquivo gerado com sucesso! Deseja visualizá-lo?", "Criar PDF", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (CriaPDF(nome_arquivo, objRelatorio) && MessageBox.Show("Arquivo gerado com sucesso! Deseja visualizá-lo?", "Criar PDF", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     System.Diagnostics.Process.Start(nome_arquivo);
             }
             else if (tipo == 2)

@@ -86,17 +86,24 @@ namespace Requisicao.Tests
                 // Cancelada a escolha da pasta, nada é gerado.
                 d.Em<Form>(f => f.Close());
                 Menu(tela, tela.btnPDF, "mnDetalhado");
-                d.Em<Form>(f =>  // o FolderBrowserDialog do Mono é um Form que guarda o diálogo em "owner"
+                Func<Dialogos> escolhe = () => d.Em<Form>(f =>  // o FolderBrowserDialog do Mono é um Form que guarda o diálogo em "owner"
                 {
                     ((FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).SelectedPath = pasta;
                     ((Button)f.AcceptButton).PerformClick();
-                }).Responde(DialogResult.No);
+                });
+                escolhe().Responde(DialogResult.No);
                 Menu(tela, tela.btnPDF, "mnDetalhado");
                 d.Confere();
                 Assert.Equal(2, d.Mensagens.Count);
                 Assert.StartsWith("Arquivo gerado com sucesso!", d.Mensagens.Last());
                 Assert.Contains("1 | P001 | PARAFUSO", File.ReadAllText(Path.Combine(pasta, "Requisição 1 - REQUISITANTE JOSE DA SILVA.pdf")));
                 Directory.Delete(pasta, true);
+
+                // Numa pasta em que o arquivo não pode ser gravado, o erro não vem seguido de sucesso.
+                escolhe().Responde(DialogResult.OK);
+                Menu(tela, tela.btnPDF, "mnDetalhado");
+                d.Confere();
+                Assert.Equal(3, d.Mensagens.Count);
             }
         }
 
