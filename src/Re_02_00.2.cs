@@ -330,7 +330,7 @@ namespace requisicao
                             throw new Exception("Não foi escolhida a despesa para o produto  " + dtRequisicaoItens.Rows[i]["codigo"].ToString()
                                 + " - " + dtRequisicaoItens.Rows[i]["produto"].ToString() + "!");
                         // record_id is set to the row index, so deleted rows leave gaps in the
-                        // numbering.
+                        // numbering. A close that fails gives the items their ids back.
                         dtRequisicaoItens.Rows[i]["record_id"] = i;
                         //Resumo contas despesas
                         DataRow[] linha = dtDespesas.Select("auxiliar_conta = " + dtRequisicaoItens.Rows[i]["conta_despesa"].ToString());

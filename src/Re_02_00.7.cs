@@ -20,6 +20,9 @@ namespace requisicao
             int numeroMovimento = 0;
             long maximoCorrente = 0;
             CellValidating();
+            // Closing renumbers record_id in CalculaDespesas, so a close that fails gives each
+            // item its id back below, and a later save still updates the saved rows.
+            object[] record_ids = dtRequisicaoItens.Rows.Cast<DataRow>().Select(r => r.RowState == DataRowState.Deleted ? null : r["record_id"]).ToArray();
             
             if (ValidaDados(fechar))
             {
@@ -313,6 +316,9 @@ namespace requisicao
                     sql_padrao_.relata_erros(this.Name, ex.Message, "btnFechar_Click()", ex.StackTrace);
                     MessageBox.Show(ex.Message, "Erro!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     txtNumero.Text = numeroMovimento.ToString();
+                    for (int i = 0; i < record_ids.Length; i++)
+                        if (record_ids[i] != null)
+                            dtRequisicaoItens.Rows[i]["record_id"] = record_ids[i];
                 }
             }
         }

@@ -186,11 +186,18 @@ namespace Requisicao.Tests
             Dados.Parametro(57, 0);
             using (var d = new Dialogos())
             {
+                // Salva, não fecha por falta da conta e salva de novo: o item segue um só.
                 Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "5"));
                 Rateia(tela, 501);
+                d.Responde(DialogResult.OK);
+                Tela.Clica(tela.btnSalvarRequisicao);
                 Fecha(d, tela);
-                Assert.Equal("Conta de Estoque não vinculada no parâmetro 57.", d.Mensagens.Single());
+                Assert.Equal("Conta de Estoque não vinculada no parâmetro 57.", d.Mensagens.Last());
                 Assert.Equal(0L, Banco.Valor("SELECT count(*) FROM corrente"));
+                d.Responde(DialogResult.OK);
+                Tela.Clica(tela.btnSalvarRequisicao);
+                d.Confere();
+                Assert.Equal("P001 5", Linhas("SELECT codigo, quantidade FROM pedido_item"));
             }
         }
 
