@@ -90,5 +90,13 @@ namespace Requisicao.Tests
             Tela.Campo<Control>(tela, "txtQntdBarra").Text = quantidade;
             Tela.Digita(Tela.Campo<Control>(tela, "txtCodigoBarras"), codigo);
         }
+
+        /// <summary>Clica a lixeira (colExcluir) do item na linha dada; a pergunta é respondida pelo teste.</summary>
+        public static void ExcluiItem(Re_02_00 tela, int linha)
+        {
+            DataGridView grade = tela.gridItens;
+            grade.CurrentCell = grade.Rows[linha].Cells["codigo"];
+            Tela.Evento(grade, "OnCellContentClick", new DataGridViewCellEventArgs(grade.Columns["colExcluir"].Index, linha));
+        }
     }
 }

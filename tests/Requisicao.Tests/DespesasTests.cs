@@ -79,9 +79,8 @@ namespace Requisicao.Tests
                 Fluxo.InsereCodigo(tela, "P002", "2");
                 tela.bsItens.Position = 1;
                 Rateia(tela, 501, (1, "2"));
-                tela.gridItens.CurrentCell = tela.gridItens.Rows[0].Cells["codigo"];
                 d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
-                Tela.Evento(tela.gridItens, "OnCellContentClick", new DataGridViewCellEventArgs(tela.gridItens.Columns["colExcluir"].Index, 0));
+                Fluxo.ExcluiItem(tela, 0);
                 Assert.Equal("P002 1", string.Join(" | ", tela.dtCentroCusto.Select().Select(r => r["codigo_produto"] + " " + r["item"])));
                 Tela.Clica(tela.btnSalvarRequisicao);
                 d.Confere();

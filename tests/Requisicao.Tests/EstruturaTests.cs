@@ -126,10 +126,8 @@ namespace Requisicao.Tests
                 Assert.Equal(84.0, tela.dtRequisicaoItens.Rows[0]["total"]);
 
                 // Excluído o PR-03, os seus lotes ficam apagados na tabela; o kit seguinte agrupa sem lê-los.
-                DataGridView grade = tela.gridItens;
-                grade.CurrentCell = grade.Rows[1].Cells["codigo"];
                 d.Responde(DialogResult.Yes).Responde(DialogResult.Yes);
-                Tela.Evento(grade, "OnCellContentClick", new DataGridViewCellEventArgs(grade.Columns["colExcluir"].Index, 1));
+                Fluxo.ExcluiItem(tela, 1);
                 Fluxo.InsereCodigo(tela, "KT-50", "1");
                 d.Confere();
                 Assert.Equal("SB-06=9 RL-01=8 AN-07=32 VD-02=4 PR-03=1", Itens(tela));

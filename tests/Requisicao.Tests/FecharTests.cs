@@ -65,10 +65,8 @@ namespace Requisicao.Tests
             {
                 // O item excluído deixa os seus lotes excluídos, que não impedem salvar o outro.
                 Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "3"), ("P003", "2"));
-                DataGridView grade = tela.gridItens;
-                grade.CurrentCell = grade.Rows[1].Cells["codigo"];
                 d.Responde(DialogResult.Yes).Responde(DialogResult.OK);
-                Tela.Evento(grade, "OnCellContentClick", new DataGridViewCellEventArgs(grade.Columns["colExcluir"].Index, 1));
+                Fluxo.ExcluiItem(tela, 1);
                 Tela.Clica(tela.btnSalvarRequisicao);
                 Assert.Equal("A requisição foi gerada com sucesso!", d.Mensagens.Last());
                 Assert.StartsWith("L1;3;1;P001;", (string)Banco.Valor("SELECT lotes FROM pedido_item"));

@@ -49,9 +49,7 @@ namespace Requisicao.Tests
                 Re_02_00 tela = Fluxo.Requisicao(d, "12345678901", ("P001", "3"), ("P002", "2"));
                 d.Responde(DialogResult.OK).Responde(DialogResult.Yes);
                 Tela.Clica(tela.btnSalvarRequisicao);
-                DataGridView grade = tela.gridItens;
-                grade.CurrentCell = grade.Rows[0].Cells["codigo"];
-                Tela.Evento(grade, "OnCellContentClick", new DataGridViewCellEventArgs(grade.Columns["colExcluir"].Index, 0));
+                Fluxo.ExcluiItem(tela, 0);
                 d.Confere();
                 Assert.Equal("Deseja excluir definitivamente o produto P001?", d.Mensagens[1]);
                 Assert.Equal("P002", Banco.Valor("SELECT string_agg(codigo, ',') FROM pedido_item"));
