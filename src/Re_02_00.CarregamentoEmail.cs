@@ -28,7 +28,7 @@ namespace requisicao {
                     // below. A number that is not a valid int finds nothing: both loads throw after
                     // emptying their tables, and the not-found branch below answers.
                     try {
-                        Parallel.Invoke(po, (new System.Action(CarregarRequisicao)), (new System.Action(CarregaItensRequisicao)));                   // INCIA recebe e chama as tarefas 
+                        Parallel.Invoke(po, (new System.Action(CarregarRequisicao)), (new System.Action(CarregaItensRequisicao)));                   // INICIA recebe e chama as tarefas 
                     } catch (AggregateException erro) when (erro.InnerException is FormatException || erro.InnerException is OverflowException) {
                     }
                     // Releases the lock on the requisition shown before, so moving between
@@ -42,7 +42,7 @@ namespace requisicao {
                         // check, since this screen set that lock itself.
                         if (record_id_ped_anterior != Convert.ToInt32(dtRequisicao.Rows[0]["record_id"])) {
                             if (Convert.ToBoolean(dtRequisicao.Rows[0]["em_uso"])) {
-                                //verifica se  o usurio tem permisso de liberar mesa
+                                //verifica se  o usuário tem permissão de liberar mesa
                                 DataRow[] pode = (from pag in Mestre.Ge_00_00.mestre.dt_menus_itens.AsEnumerable()
                                                   where pag.Field<string>("programa") == "Ge_26_00"
                                                   select pag).ToArray();
@@ -118,7 +118,7 @@ namespace requisicao {
                                 btnVoltarP.Enabled = true;
                                 // carrega centro de custo
                                 DataTable dtcc = com.RetornaDataSet("SELECT ccm.*,cc.descricao FROM centro_custo_m ccm, centro_custo cc WHERE ccm.empresa_id = cc.empresa_id AND ccm.auxiliar = cc.auxiliar AND ccm.empresa_id = " + Empresa + " and ccm.tipo = 10 and ccm.pedido = " + Convert.ToInt32(txtNumero.Text.Trim()).ToString()).Tables[0];
-                                //INSERI CAMPOS A DT_CENTRO_CUSTO SE NECESSRIO
+                                //INSERI CAMPOS A DT_CENTRO_CUSTO SE NECESSÁRIO
                                 try {
                                     dtCentroCusto.Columns.Add("empresa_id", typeof(int));
                                     dtCentroCusto.Columns.Add("descricao", typeof(string));
@@ -147,7 +147,7 @@ namespace requisicao {
                                     }
                                 }
                             } else {
-                                //PEDIDO J FECHADO
+                                //PEDIDO JÁ FECHADO
                                 btnEstornar.Enabled = true;
                                 btnImprimir.Enabled = true;
                                 btnPDF.Enabled = true;
@@ -313,7 +313,7 @@ namespace requisicao {
         public void txtNumeroOS_PreviewKeyDown(System.Object sender, PreviewKeyDownEventArgs e) {
             if (e.KeyCode == Keys.Tab | e.KeyCode == Keys.Return) {
                 if (!string.IsNullOrEmpty(txtNumeroOS.Text.Trim())) {
-                    //VARIAVEIS UTILIZADAS PARA MONTAR REQUISIO SE PARCIAL
+                    //VARIAVEIS UTILIZADAS PARA MONTAR REQUISIÇÃO SE PARCIAL
                     int op;
                     // A number that is not a valid int finds no production order.
                     if (!int.TryParse(txtNumeroOS.Text.Trim(), out op)) {
@@ -328,7 +328,7 @@ namespace requisicao {
                     // can be restored afterwards.
                     dt.Merge(dtOPParcial, true, MissingSchemaAction.Add); // CASO SISTEMA TENHA FECHADO REQUISICAO SEM SE IMPORTAR PRODUTOS
                     Novo(); //FECHA REQUISICAO
-                    //TRAZ CAMPO ORDEM DE PRODUO NOVAMENTE
+                    //TRAZ CAMPO ORDEM DE PRODUÇÃO NOVAMENTE
                     txtNumeroOS.Text = op.ToString();
                     tipo_pesquisa = 3;
                     comandos_sql comp = new comandos_sql();
@@ -337,26 +337,26 @@ namespace requisicao {
                     // Production orders are uso = 19 and only rows with teto = 0 are taken. The
                     // item's unitario column is read as the quantity.
                     dt1.Merge(comp.RetornaDataSet("SELECT p.pedido, p.situacao, cx.linha_digitavel, pi.codigo, pi.unitario as quantidade, pi.teto " + " FROM pedido p, caixa_movimento cx, pedido_item pi " + " WHERE cx.pedido = p.pedido AND cx.uso = p.uso AND cx.empresa_id = p.empresa_id " + " AND p.pedido = pi.pedido AND p.uso = pi.uso AND p.empresa_id = pi.empresa_id " + " AND p.empresa_id = " + Empresa + " AND pi.teto = 0 AND p.uso = 19 AND " + " p.pedido = " + txtNumeroOS.Text).Tables[0], true, MissingSchemaAction.Add);
-                    //CASO N ENCONTROU ORDEM DE PRODUO NO BD
+                    //CASO NÃO ENCONTROU ORDEM DE PRODUÇÃO NO BD
                     if (dt1.Rows.Count == 0) {
                         MessageBox.Show("Ordem de produção não encontrada", "Atenção...", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         Novo();
                     } else {
-                        // CASO ORDEM DE PRODUO JA ESTIVER FECHADA
+                        // CASO ORDEM DE PRODUÇÃO JA ESTIVER FECHADA
                         if (Convert.ToBoolean(dt1.Rows[0]["situacao"])) {
                             Novo();
                             MessageBox.Show("Ordem de produção já fechada", "Atenção...", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         } else {
-                            // MONTA DATATABLE DA REQUISIO AUTARQUICA CASO PARCIAL
+                            // MONTA DATATABLE DA REQUISIÇÃO AUTARQUICA CASO PARCIAL
                             RequisicaoParcial = parcial;
                             dtOPParcial.Merge(dt, true, MissingSchemaAction.Add);
-                            //CONFRIMAO ANTES DE CRIAR UM FILHO COM DADOS DA OP
+                            //CONFIRMAÇÃO ANTES DE CRIAR UM FILHO COM DADOS DA OP
                             bool importar = true;
                             importar = (DialogResult.Yes == MessageBox.Show("Deseja importar a Ordem de Produção " + txtNumeroOS.Text.Trim() + "?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
                             if (importar) {
                                 //SE ACEITOU CRIAR UM FILHO COM BASE NO PRODUTO
                                 importando_op = true; // importando ordem de produção para requisição
-                                //CASO SEJA REQUISIO PARCIAL RETIRA OS ITENS QUE NO FORAM SELECIONADOS
+                                //CASO SEJA REQUISIÇÃO PARCIAL RETIRA OS ITENS QUE NÃO FORAM SELECIONADOS
                                 if (RequisicaoParcial) {
                                     List<string> codigos = new List<string>();
                                     for (int i = 0; i < dtOPParcial.Rows.Count; i++) {
@@ -382,11 +382,11 @@ namespace requisicao {
                                             dt1.Rows[i]["quantidade"] = qtd;
                                         } else {
                                             // A product with no selected rows gets quantity zero.
-                                            dt1.Rows[i]["quantidade"] = 0; // CASO NO ACHOU O PRODUTO NA OP COLOCA SEU VALOR COMO ZERO PARA DESCARTAR O PRODUTO
+                                            dt1.Rows[i]["quantidade"] = 0; // CASO NÃO ACHOU O PRODUTO NA OP COLOCA SEU VALOR COMO ZERO PARA DESCARTAR O PRODUTO
                                         }
                                     }
                                 }
-                                //MONTA ITENS DA REQUISIO
+                                //MONTA ITENS DA REQUISIÇÃO
                                 for (int i = 0; i < dt1.Rows.Count; i++) {
                                     // Each production order row is expanded into requisition items
                                     // by VerificaFilho.
@@ -397,14 +397,14 @@ namespace requisicao {
                                     // 10,00.
                                     dtRequisicaoItens.Rows[i]["total"] = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["quantidade"]) * Convert.ToDecimal(dtRequisicaoItens.Rows[i]["unitario"]);
                                 }
-                                //CASO ESCOLHA NO ADD ITENS DA OP NA REQUISICAO
+                                //CASO ESCOLHA NÃO ADD ITENS DA OP NA REQUISICAO
                                 if (ckNaoImportaProdutos.Checked) {
                                     dtRequisicaoItens.Rows.Clear();
                                 }
-                                bsItens.EndEdit();//ENCERRA ALTERAES
+                                bsItens.EndEdit();//ENCERRA ALTERAÇÕES
                                 CalculaGrid(); //CALCULA VALORES TOTAIS DO ITENS
-                                btnFechar.Enabled = true; //ACERTA BOTO PARA FECHAR A REQUISIO
-                                btnSalvarRequisicao.Enabled = true; //ACERTA BOTO PARA SALVAR A REQUISIO
+                                btnFechar.Enabled = true; //ACERTA BOTÃO PARA FECHAR A REQUISIÇÃO
+                                btnSalvarRequisicao.Enabled = true; //ACERTA BOTÃO PARA SALVAR A REQUISIÇÃO
                                 pnPesqCod.Enabled = true;//HABILITA TXTCODIGO
                                                          // conserta o travamento do datagridview
                                 if (gridItens.Rows.Count > 0) {
@@ -414,7 +414,7 @@ namespace requisicao {
                                     gridItens.CurrentRow.Cells["colEstoque"].ReadOnly = true;
                                 }
                                 MontaGradeItens(false);//MONTA GRID COM OS ITENS
-                                ColoreGrid();//COLOCA CORES NAS LINHAS DE ACORDO COM A SITUAO DO PRODUTO                        
+                                ColoreGrid();//COLOCA CORES NAS LINHAS DE ACORDO COM A SITUAÇÃO DO PRODUTO                        
                                 // Partial imports end without the success message.
                                 if (!RequisicaoParcial)
                                     MessageBox.Show("Ordem de Serviço nº " + txtNumeroOS.Text.Trim() + " importada com sucesso!", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -433,7 +433,7 @@ namespace requisicao {
         private void btnRodape_Click(object sender, System.EventArgs e) {
             painelRodapePedido.Visible = true;
         }
-        // VERIFICA SE EXISTE ALGUMA COM QUANTIDADE OU PREO ZERO
+        // VERIFICA SE EXISTE ALGUMA COM QUANTIDADE OU PREÇO ZERO
         private bool VerificaPrecoZero() {
             for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++) {
                 if (Convert.ToDouble(dtRequisicaoItens.Rows[i]["unitario"]) == 0) {
