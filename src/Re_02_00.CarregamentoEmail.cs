@@ -19,7 +19,7 @@ namespace requisicao {
                 if (!string.IsNullOrEmpty(txtNumero.Text)) {
                     string numreq = txtNumero.Text.Trim();
                     Novo();
-                    txtNumero.Text = numreq.ToString();
+                    txtNumero.Text = numreq;
                     ParallelOptions po = new ParallelOptions(); //CRIO NOVA TAREFA
                     po.TaskScheduler = TaskScheduler.FromCurrentSynchronizationContext(); //CONTINUO NA ATUAL
                     // Both loads run on the UI thread because the scheduler comes from the current

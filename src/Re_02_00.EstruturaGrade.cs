@@ -213,7 +213,7 @@ namespace requisicao
                             linha["centro_custo"] = 0;
                             // imp_vii holds the quantity in stock units. ColoreGrid compares it
                             // with the stock on hand to flag a shortage.
-                            linha["imp_vii"] = qtd_sai * (Convert.ToDecimal(fatorUndEntrada));
+                            linha["imp_vii"] = qtd_sai * fatorUndEntrada;
                             // pis keeps the raw average cost. CellValidating reads it back as
                             // custo_real when the unit is changed.
                             linha["pis"] = Convert.ToDouble(Convert.ToDecimal(f["custo_medio"]));
@@ -262,7 +262,7 @@ namespace requisicao
                             // Lots are allocated for the quantity in stock units worked out above,
                             // only for a row that was added.
                             if (inclui)
-                                InsereLoteProdutoComEstrutura(codigo_produto, produto, item_produto, Convert.ToDecimal(qtd_sai));
+                                InsereLoteProdutoComEstrutura(codigo_produto, produto, item_produto, qtd_sai);
                         }
                         else
                         {
@@ -329,7 +329,7 @@ namespace requisicao
                                     {
                                         if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
-                                            dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_novo);
+                                            dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + qtd_novo;
                                         }
                                     }
                                 }
@@ -344,7 +344,7 @@ namespace requisicao
                                     {
                                         if (dtProdutosLote.Rows[i].RowState != DataRowState.Deleted && dtProdutosLote.Rows[i]["codigo"].ToString() == codigo_produto && dtProdutosLote.Rows[i]["lote"].ToString() == ultimoLote[0]["lote"].ToString())
                                         {
-                                            dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + Convert.ToDecimal(qtd_atualizada);
+                                            dtProdutosLote.Rows[i]["quantidade"] = Convert.ToDecimal(dtProdutosLote.Rows[i]["quantidade"]) + qtd_atualizada;
                                         }
                                     }
                                 }

@@ -115,9 +115,9 @@ namespace requisicao
                 string nomeCampo = dtRequisicaoItens.Columns[gridItens.Columns[gridItens.CurrentCell.ColumnIndex].DataPropertyName].DataType.ToString();
                 if (nomeCampo == "System.Double" || nomeCampo == "System.Decimal")
                 {
-                    // In numeric cells only digits, backspace (char 8) and the comma decimal
+                    // In numeric cells only digits, backspace and the comma decimal
                     // separator get through.
-                    if (!char.IsNumber(e.KeyChar) & (e.KeyChar != (char)8) & ((e.KeyChar != ',')))
+                    if (!char.IsNumber(e.KeyChar) & (e.KeyChar != (char)Keys.Back) & ((e.KeyChar != ',')))
                     {
                         e.Handled = true;
                     }

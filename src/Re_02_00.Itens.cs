@@ -23,7 +23,7 @@ namespace requisicao
             {
                 // A lot-controlled product may appear only once when the screen also controls
                 // lots, so this branch refuses a second row before anything else runs.
-                if (Convert.ToBoolean(controla_lote) && Convert.ToBoolean(Estoque[0]["controla_lote"]))
+                if (controla_lote && Convert.ToBoolean(Estoque[0]["controla_lote"]))
                 {
                     // Single quotes are doubled so a code containing an apostrophe stays a valid
                     // filter expression.
@@ -89,8 +89,6 @@ namespace requisicao
 
                             try
                             {
-                                despesa = Convert.ToDouble(despesa);
-
                                 // Division by a zero qtd_estocagem yields Infinity rather than
                                 // throwing, so it is reset to 1 here.
                                 if (Double.IsInfinity(despesa))
@@ -248,8 +246,6 @@ namespace requisicao
 
                             try
                             {
-                                despesa = Convert.ToDouble(despesa);
-
                                 if (Double.IsInfinity(despesa))
                                     despesa = 1;
                             }
@@ -324,7 +320,7 @@ namespace requisicao
 
                             // Without the earlier guard, the lot entry is made only when both the
                             // screen and the product control lots.
-                            if (Convert.ToBoolean(controla_lote) && Convert.ToBoolean(Estoque[0]["controla_lote"]))
+                            if (controla_lote && Convert.ToBoolean(Estoque[0]["controla_lote"]))
                             {
                                 InsereLoteProdutoSemEstrutura(Estoque, Convert.ToInt16(drInsert["item"]), Convert.ToDouble(drInsert["quantidade"]));
                             }
@@ -387,8 +383,6 @@ namespace requisicao
 
                             try
                             {
-                                despesa = Convert.ToDouble(despesa);
-
                                 if (Double.IsInfinity(despesa))
                                     despesa = 1;
                             }
@@ -462,7 +456,7 @@ namespace requisicao
                             dtRequisicaoItens.Rows.Add(drInsert);
 
                             // The first item follows the same lot rule as later items.
-                            if (Convert.ToBoolean(controla_lote) && Convert.ToBoolean(Estoque[0]["controla_lote"]))
+                            if (controla_lote && Convert.ToBoolean(Estoque[0]["controla_lote"]))
                             {
                                 InsereLoteProdutoSemEstrutura(Estoque, Convert.ToInt16(drInsert["item"]), Convert.ToDouble(drInsert["quantidade"]));
                             }

@@ -145,7 +145,7 @@ namespace requisicao
 
                         // The quantity is turned into a SQL decimal literal: '.' is dropped and
                         // ',' becomes '.'. Example: "1.234,50" becomes "1234.50".
-                        strInsert.Add(@"UPDATE produtos_lote SET quantidade = (quantidade  + " + lote1[1].ToString().Replace(".", "").Replace(',','.') + ") WHERE record_id = " + lote1[4] + " ");
+                        strInsert.Add(@"UPDATE produtos_lote SET quantidade = (quantidade  + " + lote1[1].Replace(".", "").Replace(',','.') + ") WHERE record_id = " + lote1[4] + " ");
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace requisicao
             // Products that have a structure can be added as their full component list in place of
             // the product itself.
             if(dtEstrutura.Select("codigo = '"+re_05_00.grid31.Rows[re_05_00.grid31.CurrentRow.Index].Cells[0].Value.ToString()+"'").Length > 0) {
-                controlaEstrutura = MessageBox.Show("Este produto possui uma estrutura, deseja incluir ao invés do produto, toda sua estrutura?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes ? true : false;
+                controlaEstrutura = MessageBox.Show("Este produto possui uma estrutura, deseja incluir ao invés do produto, toda sua estrutura?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
             }
             else controlaEstrutura = false;
 
@@ -189,8 +189,8 @@ namespace requisicao
             // result fills them.
             dtConsulta1 = dtRequisicaoItens.Clone();
 
-            dtConsulta1.Columns.Add("despesa_nome", System.Type.GetType("System.String"));
-            dtConsulta1.Columns.Add("nome_centro", System.Type.GetType("System.String"));
+            dtConsulta1.Columns.Add("despesa_nome", typeof(string));
+            dtConsulta1.Columns.Add("nome_centro", typeof(string));
 
             dtConsulta1.Rows.Clear();
 
@@ -425,7 +425,7 @@ namespace requisicao
                 // reading them would throw.
                 for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                 {
-                    if (dtRequisicaoItens.Rows[i].RowState.ToString() != "Deleted")
+                    if (dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                     {
                         dtRequisicaoItens.Rows[i]["Desconto"] = String.IsNullOrEmpty(dtRequisicaoItens.Rows[i]["Desconto"].ToString()) ? "0" : dtRequisicaoItens.Rows[i]["Desconto"].ToString();
                         dtRequisicaoItens.Rows[i]["Imp_vii"] = String.IsNullOrEmpty(dtRequisicaoItens.Rows[i]["Imp_vii"].ToString()) ? "0" : dtRequisicaoItens.Rows[i]["Imp_vii"].ToString();
@@ -511,7 +511,7 @@ namespace requisicao
 
                 for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                 {
-                    if (dtRequisicaoItens.Rows[i].RowState.ToString() != "Deleted")
+                    if (dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                     {
                         // An expense account is required only when the expense column is visible.
                         // The value "0" means none has been chosen.

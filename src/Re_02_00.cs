@@ -249,29 +249,29 @@ namespace requisicao
                     if (!string.IsNullOrEmpty(contacredito[0]["campo_string"].ToString().Trim()))
                     {
                         string[] partes = contacredito[0]["campo_string"].ToString().Split('|');
-                        txtRodapePedido.Text = partes[0].ToString();
+                        txtRodapePedido.Text = partes[0];
                         string[] email = (partes.Length > 1 ? partes[1] : "").Split(';');
                         if (email.Length > 6)
                         {
-                            txtSmtp.Text = email[0].ToString();
-                            txtEmail.Text = email[2].ToString();
-                            txtEmailDestinatario.Text = email[3].ToString();
-                            txtPorta.Text = email[1].ToString();
-                            ckSSL.Checked = Convert.ToBoolean(email[6].ToString());
-                            txtUsuario.Text = email[4].ToString();
-                            txtSenha.Text = email[5].ToString();
+                            txtSmtp.Text = email[0];
+                            txtEmail.Text = email[2];
+                            txtEmailDestinatario.Text = email[3];
+                            txtPorta.Text = email[1];
+                            ckSSL.Checked = Convert.ToBoolean(email[6]);
+                            txtUsuario.Text = email[4];
+                            txtSenha.Text = email[5];
                         }
                         
                         // The trailing flags were added later, so a shorter string leaves those
                         // checkboxes at their current state.
                         if(email.Length > 7)
-                            ckAgruparItens.Checked = Convert.ToBoolean(email[7].ToString());
+                            ckAgruparItens.Checked = Convert.ToBoolean(email[7]);
 
                         if (email.Length > 8)
-                            ckHierarquiaCentro.Checked = Convert.ToBoolean(email[8].ToString());
+                            ckHierarquiaCentro.Checked = Convert.ToBoolean(email[8]);
 
                         if (email.Length > 9)
-                            ckTexto.Checked = Convert.ToBoolean(email[9].ToString());
+                            ckTexto.Checked = Convert.ToBoolean(email[9]);
 
                     }
                     
@@ -441,7 +441,7 @@ namespace requisicao
             else if (tipo_pesquisa == 2)
             {
                 codPesquisa = informacoes_produto[0]["codigo"].ToString();
-                quantidadeProduto = Convert.ToDouble(quantidade_produto);
+                quantidadeProduto = quantidade_produto;
             }
 
             #endregion
