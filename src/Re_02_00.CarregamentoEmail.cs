@@ -351,8 +351,7 @@ namespace requisicao {
                             RequisicaoParcial = parcial;
                             dtOPParcial.Merge(dt, true, MissingSchemaAction.Add);
                             //CONFIRMAÇÃO ANTES DE CRIAR UM FILHO COM DADOS DA OP
-                            bool importar = true;
-                            importar = (DialogResult.Yes == MessageBox.Show("Deseja importar a Ordem de Produção " + txtNumeroOS.Text.Trim() + "?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
+                            bool importar = (DialogResult.Yes == MessageBox.Show("Deseja importar a Ordem de Produção " + txtNumeroOS.Text.Trim() + "?", "Atenção!", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
                             if (importar) {
                                 //SE ACEITOU CRIAR UM FILHO COM BASE NO PRODUTO
                                 importando_op = true; // importando ordem de produção para requisição
@@ -448,7 +447,6 @@ namespace requisicao {
         public void btnVoltarP_Click(System.Object sender, System.EventArgs e) {
             if (dtRequisicao.Rows.Count > 0) {
                 try {
-                    int pedidoAnterior = Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]);
                     // Goes to the previous number. If it does not exist, the load clears the
                     // screen and disables both navigation buttons.
                     txtNumero.Text = (Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]) - 1).ToString();
@@ -461,16 +459,13 @@ namespace requisicao {
         }
         public void btnAvancarP_Click(System.Object sender, System.EventArgs e) {
             if (dtRequisicao.Rows.Count > 0) {
-                int pedido = 0;
                 pedidoAnterior = Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]);
                 try {
-                    pedido = Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]);
                     // Goes to the next number. If the load throws, the previous number is loaded
                     // again instead.
                     txtNumero.Text = (Convert.ToInt32(dtRequisicao.Rows[0]["pedido"]) + 1).ToString();
                     txtNumero_PreviewKeyDown(new object(), new PreviewKeyDownEventArgs(Keys.Enter));
                 } catch {
-                    pedido = pedidoAnterior;
                     txtNumero.Text = pedidoAnterior.ToString();
                     txtNumero_PreviewKeyDown(new object(), new PreviewKeyDownEventArgs(Keys.Enter));
                 }
@@ -543,19 +538,18 @@ namespace requisicao {
             // returns true.
             if (!string.IsNullOrEmpty(caminho)) {
                 try {
-                    CrystalDecisions.CrystalReports.Engine.ReportClass reportDocument = rpt_pedido;
                     CrystalDecisions.Shared.ExportOptions CrExportOptions;
                     CrystalDecisions.Shared.DiskFileDestinationOptions CrDiskFileDestinationOptions = new CrystalDecisions.Shared.DiskFileDestinationOptions();
                     CrystalDecisions.Shared.PdfRtfWordFormatOptions CrFormatTypeOptions = new CrystalDecisions.Shared.PdfRtfWordFormatOptions();
                     CrDiskFileDestinationOptions.DiskFileName = caminho;
                     // Changes the export options on the report object passed in, so they stay set
                     // on it after this call.
-                    CrExportOptions = reportDocument.ExportOptions;
+                    CrExportOptions = rpt_pedido.ExportOptions;
                     CrExportOptions.ExportDestinationType = CrystalDecisions.Shared.ExportDestinationType.DiskFile;
                     CrExportOptions.ExportFormatType = CrystalDecisions.Shared.ExportFormatType.PortableDocFormat;
                     CrExportOptions.DestinationOptions = CrDiskFileDestinationOptions;
                     CrExportOptions.FormatOptions = CrFormatTypeOptions;
-                    reportDocument.Export();
+                    rpt_pedido.Export();
                     return true;
                 } catch (IOException ex) {
                     MessageBox.Show(ex.Message, "Erro de entrada e saída!", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -107,7 +107,6 @@ namespace requisicao
             string codigo_produto = "";
             string produto = "";
             int item_produto = 0;
-            decimal qtd_atual_lote = 0;
             foreach (DataRow f in filho)
             {
                 // When items were picked from the order, only components in that selection are
@@ -222,7 +221,7 @@ namespace requisicao
                             linha["despesa"] = fatorUndEntrada;
                             //inseridos para calcular a unidade indepente da origem
                             linha["qtd_padrao_estocagem"] = drUnidadePadrao[0]["quantidade"];
-                            linha["qtd_padrao_entrada"] = drUniEntrada[0]["quantidade"]; ;
+                            linha["qtd_padrao_entrada"] = drUniEntrada[0]["quantidade"];
                             // New rows get a zero or negative record_id. Deletion treats a
                             // negative id as never saved and only removes it from the table.
                             linha["record_id"] = (dtRequisicaoItens.Rows.Count * -1);
@@ -704,14 +703,14 @@ namespace requisicao
 
         private void txt_qtd_Re_05_00__PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
                 if (re_05_00.txtQuantidade.Name == "txtQuantidade")
                     btnbuscaOk_Click(new object(), new EventArgs());
         }
 
         private void gridbusca_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
                 gridbusca_DoubleClick(re_05_00.grid31, new EventArgs());
             if (e.KeyCode == Keys.Escape)
             {

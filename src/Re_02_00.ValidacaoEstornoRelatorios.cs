@@ -214,9 +214,6 @@ namespace requisicao
             {
                 for (int i = 0; i < dtConsulta1.Rows.Count; i++)
                 {
-                    // The split result is never read. Only the cleaned text in the next line is
-                    // kept.
-                    string[] teste = dtConsulta1.Rows[i]["nome_centro"].ToString().Replace("\"", "").Replace("{", "").Replace("}", "").Replace(",", ", ").Trim().Split(':');
                     dtConsulta1.Rows[i]["nome_centro"] = dtConsulta1.Rows[i]["nome_centro"].ToString().Replace("\"", "").Replace("{", "").Replace("}", "").Replace(",", ", ").Trim();
                     if(agrupado)
                         dtConsulta1.Rows[i]["impostos"] = dtConsulta1.Rows[i]["nome_centro"].ToString().Replace("\"", "").Replace("{", "").Replace("}", "").Replace(",", ", ").Trim();

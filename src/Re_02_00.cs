@@ -452,7 +452,7 @@ namespace requisicao
             // validity first, so allocation consumes the lots that expire soonest. The date is
             // sent as a dd/MM/yyyy literal, so the comparison depends on the database reading that
             // format.
-            lote_produtos.Merge(Consulta_SQL.RetornaDataSet("SELECT * FROM produtos_lote WHERE codigo = '" + EscapaSql(codPesquisa) + "'  AND empresa_id = " + Empresa.ToString() + " AND quantidade > 0 AND validade >= '" + DateTime.Now.Date.ToString("dd/MM/yyyy") + "'  ORDER BY validade ASC").Tables[0], true, MissingSchemaAction.Add); ;
+            lote_produtos.Merge(Consulta_SQL.RetornaDataSet("SELECT * FROM produtos_lote WHERE codigo = '" + EscapaSql(codPesquisa) + "'  AND empresa_id = " + Empresa.ToString() + " AND quantidade > 0 AND validade >= '" + DateTime.Now.Date.ToString("dd/MM/yyyy") + "'  ORDER BY validade ASC").Tables[0], true, MissingSchemaAction.Add);
 
             if (lote_produtos.Rows.Count > 0)
             {
