@@ -248,21 +248,10 @@ namespace requisicao
                                 // query just returned.
                                 DataRow[] DrUnidadeProduto = dtUnidade.Select("record_id='" + dr1[0]["unidade"].ToString() + "'");
 
-                                if (dr.Length == 0)
-                                {
-                                        // Both branches make the same call. Whether the product is
-                                        // already on the list is passed as a flag, so
-                                        // InserirNovoItem decides between merging and adding a new
-                                        // row.
-                                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(txtQntdBarra.Text), dr.Length > 0, 0);
-                                    
-                                }
-                                else
-                                {
-                                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(txtQntdBarra.Text), dr.Length > 0, 0);
-                                    
-                                    
-                                }
+                                // Whether the product is already on the list is passed as a
+                                // flag, so InserirNovoItem decides between merging and adding a
+                                // new row.
+                                InserirNovoItem(dr1[0], dr1, Convert.ToDouble(txtQntdBarra.Text), dr.Length > 0, 0);
                             }
                         
                     }
@@ -552,19 +541,10 @@ namespace requisicao
                         DataRow[] dr1 = dtPedCompra.Select(pesquisaItem);
                         DataRow[] DrUnidadeProduto = dtUnidade.Select("record_id='" + dr1[0]["unidade"].ToString() + "'");
 
-                        if (dr.Length == 0)
-                        {
-                            // tipo_pesquisa 2 tells InserirNovoItem that the row comes from an
-                            // order-item query, not from the barcode lookup (1).
-                            tipo_pesquisa = 2;
-                            InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
-
-                        }
-                        else
-                        {
-                            tipo_pesquisa = 2;
-                            InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
-                        }
+                        // tipo_pesquisa 2 tells InserirNovoItem that the row comes from an
+                        // order-item query, not from the barcode lookup (1).
+                        tipo_pesquisa = 2;
+                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
                         
                     }
 
@@ -613,17 +593,8 @@ namespace requisicao
                         DataRow[] dr1 = dtPedCompra.Select(pesquisaItem);
                         DataRow[] DrUnidadeProduto = dtUnidade.Select("record_id='" + dr1[0]["unidade"].ToString() + "'");
 
-                        if (dr.Length == 0)
-                        {
-                            tipo_pesquisa = 2;
-                            InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
-
-                        }
-                        else
-                        {
-                            tipo_pesquisa = 2;
-                            InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
-                        }
+                        tipo_pesquisa = 2;
+                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
 
                     }
 

@@ -54,12 +54,8 @@ namespace requisicao
                 var vTr = dtRequisicaoItens.Select(filtro_imp);
                 DataRow[] vR = re_05_00.dtEstoque.Select(filtro_imp);
                 DataRow[] vU = re_05_00.dtUnidade.Select("record_id='" + vR[0]["unidade"].ToString() + "'");
-                // Both branches make the same call. Only the flag shows whether the code is
-                // already in the list.
-                if (vTr.Length == 0)
-                    InserirNovoItem(vR[0], vR, Convert.ToDouble(re_05_00.txtQuantidade.Text), vTr.Length != 0, 0);
-                else
-                    InserirNovoItem(vR[0], vR, Convert.ToDouble(re_05_00.txtQuantidade.Text), vTr.Length != 0, 0);
+                // The flag tells InserirNovoItem whether the code is already in the list.
+                InserirNovoItem(vR[0], vR, Convert.ToDouble(re_05_00.txtQuantidade.Text), vTr.Length != 0, 0);
             }
             re_05_00.PanelQuantidade.Visible = false;
             re_05_00.txtPesquisa.Clear();
