@@ -179,7 +179,7 @@ namespace requisicao {
                             btnLocPedido.Enabled = true;
                         }
                         // Monta o DataTable para compor a tela de bloqueio pelo número do lote.
-                        List<int> teste = new List<int>();
+                        List<int> ids_lotes = new List<int>();
                         for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++) {
                             // Lot rows are built only when lot control is on for the company and
                             // for the product.
@@ -210,7 +210,7 @@ namespace requisicao {
                                             dtProdutosLote.Rows.Add(pIRow);
                                             // Collects lot record_ids for the single IN query
                                             // below.
-                                            teste.Add(Convert.ToInt32(item[4]));
+                                            ids_lotes.Add(Convert.ToInt32(item[4]));
                                         }
                                     }
                                 }
@@ -220,7 +220,7 @@ namespace requisicao {
                         if (dtProdutosLote.Rows.Count > 0) {
                             // Runs only when there is at least one lot row, so the IN list is
                             // never empty.
-                            DataTable consultaLote = Consulta_SQL.RetornaDataSet("SELECT * FROM produtos_lote WHERE empresa_id = " + Empresa + "" + " AND record_id IN(" + string.Join(",", teste) + ")").Tables[0];
+                            DataTable consultaLote = Consulta_SQL.RetornaDataSet("SELECT * FROM produtos_lote WHERE empresa_id = " + Empresa + "" + " AND record_id IN(" + string.Join(",", ids_lotes) + ")").Tables[0];
                             for (int i = 0; i < dtProdutosLote.Rows.Count; i++) {
                                 DataRow[] cRow = consultaLote.Select("record_id = " + dtProdutosLote.Rows[i]["record_id"].ToString() + " ");
                                 if (cRow.Length > 0) {

@@ -38,7 +38,7 @@ namespace requisicao
                     return true;
                 case Keys.F7:
                     if (btnImprimir.Enabled)
-                        EnviaEmailRequsisicaoMetodo(0, false);
+                        EnviaEmailRequisicao(0, false);
 
                     return true;
 
@@ -701,7 +701,7 @@ namespace requisicao
             }
         }
 
-        private void txt_qtd_Re_05_00__PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void txtQuantidadeBusca_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
                 if (re_05_00.txtQuantidade.Name == "txtQuantidade")

@@ -33,7 +33,7 @@ namespace requisicao
             re_05_00.btnOk.Click +=new EventHandler(btnbuscaOk_Click);
             re_05_00.grid31.PreviewKeyDown += new PreviewKeyDownEventHandler(gridbusca_PreviewKeyDown);
             re_05_00.grid31.DoubleClick += new EventHandler(gridbusca_DoubleClick);
-            re_05_00.txtQuantidade.PreviewKeyDown += new PreviewKeyDownEventHandler(txt_qtd_Re_05_00__PreviewKeyDown);
+            re_05_00.txtQuantidade.PreviewKeyDown += new PreviewKeyDownEventHandler(txtQuantidadeBusca_PreviewKeyDown);
             // ShowDialog blocks until the search closes, so Dispose only runs once the user has
             // finished adding items.
             re_05_00.ShowDialog();
@@ -308,14 +308,14 @@ namespace requisicao
             // Mode 2 is e-mail and goes through field checks first. Model 1 is the simple report
             // and model 0 the detailed one.
             if (tipo_impressao == 2)
-                EnviaEmailRequsisicaoMetodo(1, false);
+                EnviaEmailRequisicao(1, false);
             else
                 CriaRelatorio(tipo_impressao, 1, false);
         }
         private void mnDetalhado_Click(object sender, EventArgs e)
         {
             if (tipo_impressao == 2)
-                EnviaEmailRequsisicaoMetodo(0, false);
+                EnviaEmailRequisicao(0, false);
             else
                 CriaRelatorio(tipo_impressao, 0, false);
         }
@@ -342,9 +342,9 @@ namespace requisicao
                     dt.Rows[i]["requisicao"] = txtNumero.Text;
                     dt.Rows[i]["requisitante"] = txtRequisitante.Text;
                 }
-                Re_02_13 Re_02_13 = new Re_02_13();
-                Re_02_13.Database.Tables["pedido"].SetDataSource(dt);
-                relatorios_crystal.AbreTela(Re_02_13);
+                Re_02_13 re_02_13 = new Re_02_13();
+                re_02_13.Database.Tables["pedido"].SetDataSource(dt);
+                relatorios_crystal.AbreTela(re_02_13);
             }
             else
             {
@@ -422,7 +422,7 @@ namespace requisicao
         {
             if (e.Button == MouseButtons.Left)
             {
-                // 2 means e-mail. The menu handlers send this mode to EnviaEmailRequsisicaoMetodo
+                // 2 means e-mail. The menu handlers send this mode to EnviaEmailRequisicao
                 // instead of CriaRelatorio.
                 tipo_impressao = 2;
                 Point pos_p = new Point(panel1.Location.X + btnEnviarEmail.Location.X + e.Location.X, panel1.Location.Y + e.Location.Y + 30);
@@ -430,7 +430,7 @@ namespace requisicao
             }
         }
 
-        private void EnviaEmailRequsisicaoMetodo(int modelo, bool agrupar)
+        private void EnviaEmailRequisicao(int modelo, bool agrupar)
         {
             if (DialogResult.Yes == MessageBox.Show("Deseja enviar um E-mail da requisição para " + txtEmailDestinatario.Text + "?", "Enviar E-Mail", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
@@ -581,20 +581,20 @@ namespace requisicao
                     // requisitions to copy.
                     String pesquisa = "SELECT pi.quantidade, e.* FROM pedido_item pi, estoque e WHERE pi.codigo = e.codigo AND pi.empresa_id = e.empresa_id " +
                                       "AND pi.empresa_id = " + Empresa.ToString() + " AND uso = 3 and pedido = " + Convert.ToInt64(txtClonarPedido.Text.Trim()).ToString();
-                    DataTable dtPedCompra = Consulta_SQL.RetornaDataSet(pesquisa).Tables[0];
-                    if (dtPedCompra.Rows.Count == 0) throw new Exception("Requisição de Materiais não encontrada!");
+                    DataTable dtRequisicaoClonada = Consulta_SQL.RetornaDataSet(pesquisa).Tables[0];
+                    if (dtRequisicaoClonada.Rows.Count == 0) throw new Exception("Requisição de Materiais não encontrada!");
                     Novo();
                     System.Data.DataTable dtUnidade = Consulta_SQL.RetornaDataSet("SELECT * FROM unidade").Tables[0];
                     DataRow[] dr;
-                    for (int i = 0; i < dtPedCompra.Rows.Count; i++)
+                    for (int i = 0; i < dtRequisicaoClonada.Rows.Count; i++)
                     {
-                        string pesquisaItem = "codigo='" + dtPedCompra.Rows[i]["codigo"].ToString() + "'";
+                        string pesquisaItem = "codigo='" + dtRequisicaoClonada.Rows[i]["codigo"].ToString() + "'";
                         dr = dtRequisicaoItens.Select(pesquisaItem);
-                        DataRow[] dr1 = dtPedCompra.Select(pesquisaItem);
+                        DataRow[] dr1 = dtRequisicaoClonada.Select(pesquisaItem);
                         DataRow[] DrUnidadeProduto = dtUnidade.Select("record_id='" + dr1[0]["unidade"].ToString() + "'");
 
                         tipo_pesquisa = 2;
-                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtPedCompra.Rows[i]["quantidade"]), dr.Length > 0, 0);
+                        InserirNovoItem(dr1[0], dr1, Convert.ToDouble(dtRequisicaoClonada.Rows[i]["quantidade"]), dr.Length > 0, 0);
 
                     }
 
@@ -615,7 +615,7 @@ namespace requisicao
         {
             // Grouped report: the detailed model (0) grouped by centre.
             if (tipo_impressao == 2)
-                EnviaEmailRequsisicaoMetodo(0, true);
+                EnviaEmailRequisicao(0, true);
             else
                 CriaRelatorio(tipo_impressao, 0, true);
         }

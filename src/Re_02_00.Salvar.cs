@@ -28,7 +28,7 @@ namespace requisicao
             {
                 try
                 {                    
-                    long cicCgc;
+                    long numeroDebito;
                     bool criarAContaPagar = gridItens.Columns["colDespesa"].Visible;
                     log_ = new log_empresa();
                     Mestre.classes.sql_padrao1 sql1 = new Mestre.classes.sql_padrao1();
@@ -139,7 +139,7 @@ namespace requisicao
 
                             for (int i = 0; i < dtDespesas.Rows.Count; i++)
                             {
-                                cicCgc = MaximoCorrente;
+                                numeroDebito = MaximoCorrente;
                                 DataRow[] histConta = dtContasDespesas.Select("auxiliar = " + dtDespesas.Rows[i]["auxiliar_conta"]);
                                 historico_conta_debito = histConta.Length > 0 ? histConta[0]["descricao"].ToString() : "";
                                 //INSERE DÉBITO
@@ -177,11 +177,11 @@ namespace requisicao
                                 strInsert.Add(str_sql);
                                 log_.CriaLinhaLotesLog(str_sql, dtDespesas, i, 0, -1, numeroMovimento.ToString(), "corrente");
 
-                                str_sql = "INSERT INTO contrapartida(conta, contra, empresa_id, nrocomum)  VALUES(" + cicCgc + ", " + MaximoCorrente.ToString() + ", " + Empresa + ", " + maximoCorrente + ")";
+                                str_sql = "INSERT INTO contrapartida(conta, contra, empresa_id, nrocomum)  VALUES(" + numeroDebito + ", " + MaximoCorrente.ToString() + ", " + Empresa + ", " + maximoCorrente + ")";
                                 strInsert.Add(str_sql);
                                 log_.CriaLinhaLotesLog(str_sql, new DataTable(), 0, 0, -1, numeroMovimento.ToString(), "contra_partida");
 
-                                str_sql = "INSERT INTO contrapartida(conta, contra, empresa_id, nrocomum)  VALUES(" + MaximoCorrente.ToString() + ", " + cicCgc + ", " + Empresa + ", " + maximoCorrente + ")";
+                                str_sql = "INSERT INTO contrapartida(conta, contra, empresa_id, nrocomum)  VALUES(" + MaximoCorrente.ToString() + ", " + numeroDebito + ", " + Empresa + ", " + maximoCorrente + ")";
                                 strInsert.Add(str_sql);
                                 log_.CriaLinhaLotesLog(str_sql, new DataTable(), 0, 0, -1, numeroMovimento.ToString(), "contra_partida");
 
@@ -216,9 +216,9 @@ namespace requisicao
                                 }
                                 else
                                 {
-                                    decimal imp_viiacao = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["imp_vii"]);
+                                    decimal qtd_estoque = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["imp_vii"]);
                                     //REMOVE DO ESTOQUE
-                                    str_sql = "UPDATE estoque SET quantidade =Round(cast(quantidade as decimal)," + casas_quantidade.ToString() + ") - " + Math.Round(imp_viiacao, casas_quantidade).ToString().Replace(",", ".") + " WHERE record_id = " + dtRequisicaoItens.Rows[i]["estoque_id"];
+                                    str_sql = "UPDATE estoque SET quantidade =Round(cast(quantidade as decimal)," + casas_quantidade.ToString() + ") - " + Math.Round(qtd_estoque, casas_quantidade).ToString().Replace(",", ".") + " WHERE record_id = " + dtRequisicaoItens.Rows[i]["estoque_id"];
                                 }
                                 strInsert.Add(str_sql);
                                 if (gera_log)
@@ -287,9 +287,7 @@ namespace requisicao
                     }
                     
                     strInsert.AddRange(log_.ExecutaLoteDadosGetSQL(Name));
-                    cicCgc = Consulta_SQL.RetornaUpdate(strInsert);
-
-                    if (cicCgc == 0)
+                    if (Consulta_SQL.RetornaUpdate(strInsert) == 0)
                         throw new Exception("Ocorreu um erro ao alterar os dados!");
 
                     try

@@ -494,8 +494,8 @@ namespace requisicao
                             else
                             {
                                 decimal estoque = Convert.ToDecimal(produtos_venda[0]["quantidade"]);
-                                decimal requisitdo = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["imp_vii"]);
-                                if (requisitdo > estoque)
+                                decimal requisitado = Convert.ToDecimal(dtRequisicaoItens.Rows[i]["imp_vii"]);
+                                if (requisitado > estoque)
                                     throw new Exception("A quantidade requisitada do produto " + dtRequisicaoItens.Rows[i]["codigo"].ToString() + " não possui no estoque!");
                             }
                         }

@@ -368,10 +368,10 @@ namespace requisicao
 
             // Matches on code and item, so only the given line is deleted, not the other lines of
             // the same product.
-            DataRow[] pTemp = dtRequisicaoItens.Select("codigo = '" + cod + "' AND item = " + item);
-            if (pTemp.Length != 0)
+            DataRow[] linhas_item = dtRequisicaoItens.Select("codigo = '" + cod + "' AND item = " + item);
+            if (linhas_item.Length != 0)
             {
-                foreach (DataRow dr in pTemp)
+                foreach (DataRow dr in linhas_item)
                 {
                     dr.Delete();
                 }
