@@ -180,10 +180,9 @@ namespace requisicao
             else
                 objRelatorio = new Re_02_12();
 
-            System.Data.DataTable dtConsulta1 = new DataTable();
             // Clone copies only the structure. The two text columns are added so the merged query
             // result fills them.
-            dtConsulta1 = dtRequisicaoItens.Clone();
+            DataTable dtConsulta1 = dtRequisicaoItens.Clone();
 
             dtConsulta1.Columns.Add("despesa_nome", typeof(string));
             dtConsulta1.Columns.Add("nome_centro", typeof(string));
