@@ -46,7 +46,7 @@ namespace requisicao
                             {
                                 // Reading a column of a Deleted row throws, so deleted rows must
                                 // be skipped before codigo is compared.
-                                if (!(this.dtRequisicaoItens.Rows[i].RowState == DataRowState.Deleted))
+                                if (this.dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                                 {
 
                                     // The added quantity is taken as given, with no qtd_conv
@@ -213,7 +213,7 @@ namespace requisicao
                         {
                             for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                             {
-                                if (!(this.dtRequisicaoItens.Rows[i].RowState == DataRowState.Deleted))
+                                if (this.dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
@@ -350,7 +350,7 @@ namespace requisicao
                         {
                             for (int i = 0; i < dtRequisicaoItens.Rows.Count; i++)
                             {
-                                if (!(this.dtRequisicaoItens.Rows[i].RowState == DataRowState.Deleted))
+                                if (this.dtRequisicaoItens.Rows[i].RowState != DataRowState.Deleted)
                                 {
 
                                     if (Estoque[0]["codigo"].ToString().Trim() == dtRequisicaoItens.Rows[i]["codigo"].ToString().Trim())
